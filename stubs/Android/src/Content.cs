@@ -1,0 +1,96 @@
+// Stand-in for Mono.Android's Android.Content and Android.Preferences: contexts and shared preferences kept
+// in a file in the device's data folder.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace Android.Content
+{
+    public abstract class Context : Java.Lang.Object
+    {
+        public const string LocationService = "location";
+        public const string TelephonyService = "phone";
+        public const string InputMethodService = "input_method";
+
+        public virtual string PackageName => Device.PackageName;
+    }
+
+    public class ContextWrapper : Context
+    {
+        public Context BaseContext { get; private set; }
+        public ContextWrapper() { }
+        public ContextWrapper(Context baseContext) { BaseContext = baseContext; }
+        protected virtual void AttachBaseContext(Context @base) { BaseContext = @base; }
+    }
+
+    public interface ISharedPreferences
+    {
+        ISharedPreferencesEditor Edit();
+        string GetString(string key, string defValue);
+        bool GetBoolean(string key, bool defValue);
+    }
+
+    public interface ISharedPreferencesEditor
+    {
+        ISharedPreferencesEditor PutString(string key, string value);
+        ISharedPreferencesEditor PutBoolean(string key, bool value);
+        bool Commit();
+    }
+
+    /// <summary>Preferences of one file; an editor's changes reach the file on Commit.</summary>
+    class SharedPreferencesFile : ISharedPreferences
+    {
+        readonly string path;
+        public SharedPreferencesFile(string path) { this.path = path; }
+
+        Dictionary<string, XElement> Read() => File.Exists(path)
+            ? XDocument.Load(path).Root.Elements().ToDictionary(e => (string)e.Attribute("name"))
+            : new Dictionary<string, XElement>();
+
+        public string GetString(string key, string defValue) => Read().TryGetValue(key, out var e) ? e.Value : defValue;
+        public bool GetBoolean(string key, bool defValue) => Read().TryGetValue(key, out var e) ? (bool)e.Attribute("value") : defValue;
+        public ISharedPreferencesEditor Edit() => new Editor(this);
+
+        class Editor : ISharedPreferencesEditor
+        {
+            readonly SharedPreferencesFile prefs;
+            readonly Dictionary<string, XElement> changes = new Dictionary<string, XElement>();
+            public Editor(SharedPreferencesFile prefs) { this.prefs = prefs; }
+
+            public ISharedPreferencesEditor PutString(string key, string value)
+            {
+                changes[key] = new XElement("string", new XAttribute("name", key), value);
+                return this;
+            }
+
+            public ISharedPreferencesEditor PutBoolean(string key, bool value)
+            {
+                changes[key] = new XElement("boolean", new XAttribute("name", key), new XAttribute("value", value));
+                return this;
+            }
+
+            public bool Commit()
+            {
+                var all = prefs.Read();
+                foreach (var change in changes) all[change.Key] = change.Value;
+                changes.Clear();
+                Directory.CreateDirectory(Path.GetDirectoryName(prefs.path));
+                new XDocument(new XElement("map", all.Values)).Save(prefs.path);
+                return true;
+            }
+        }
+    }
+}
+
+namespace Android.Preferences
+{
+    using Android.Content;
+
+    public static class PreferenceManager
+    {
+        public static ISharedPreferences GetDefaultSharedPreferences(Context context) =>
+            new SharedPreferencesFile(Path.Combine(Device.DataFolder, "shared_prefs", context.PackageName + "_preferences.xml"));
+    }
+}
