@@ -4,6 +4,7 @@ using Android.Graphics;
 using Android.Telephony;
 using Android.Views;
 using Android.Widget;
+using WeldaVo;
 using WeldaVo.Lanvelio;
 using VanLogik_POD.Classes;
 

@@ -16,6 +16,8 @@ using SignaturePad;
 using Xamarin.Controls;
 
 using WeldaVo;
+using Lanvelio = WeldaVo.Lanvelio;
+using DataAquisition = WeldaVo.DataAquisition;
 
 using VanLogik_POD.Helpers;
 

@@ -15,6 +15,12 @@ namespace Android.Content
         public const string InputMethodService = "input_method";
 
         public virtual string PackageName => Device.PackageName;
+        public PM.PackageManager PackageManager => Device.PackageManager;
+        public PM.ApplicationInfo ApplicationInfo => new PM.ApplicationInfo { PackageName = PackageName };
+        public Res.Resources Resources => Res.Resources.System;
+        public object GetSystemService(string name) => Device.SystemService(name);
+        public void StartActivity(Intent intent) => Device.StartActivity(intent);
+        public void StartActivity(Type type) => Device.StartActivity(new Intent(this, type));
     }
 
     public class ContextWrapper : Context
@@ -23,6 +29,40 @@ namespace Android.Content
         public ContextWrapper() { }
         public ContextWrapper(Context baseContext) { BaseContext = baseContext; }
         protected virtual void AttachBaseContext(Context @base) { BaseContext = @base; }
+    }
+
+    public class DialogClickEventArgs : EventArgs
+    {
+        public DialogClickEventArgs(int which) { Which = which; }
+        public int Which { get; }
+    }
+
+    [Flags]
+    public enum ActivityFlags { GrantReadUriPermission = 1, NewTask = 0x10000000, NoHistory = 0x40000000, ExcludeFromRecents = 0x800000 }
+
+    public class Intent : Java.Lang.Object
+    {
+        public const string ActionView = "android.intent.action.VIEW";
+        public const string ActionDial = "android.intent.action.DIAL";
+        public const string CategoryDefault = "android.intent.category.DEFAULT";
+
+        internal string Action, MimeType;
+        internal Android.Net.Uri Data;
+        internal Type Component;
+        internal ActivityFlags Flags;
+        internal readonly Dictionary<string, Java.Lang.Object> Extras = new Dictionary<string, Java.Lang.Object>();
+
+        public Intent() { }
+        public Intent(string action) { Action = action; }
+        public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
+        public Intent(Context packageContext, Type type) { Component = type; }
+
+        public Intent PutExtra(string name, Java.Lang.Object value) { Extras[name] = value; return this; }
+        public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
+        public Intent AddCategory(string category) => this;
+        public Intent SetAction(string action) { Action = action; return this; }
+        public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
+        public Intent SetDataAndType(Android.Net.Uri data, string type) { Data = data; MimeType = type; return this; }
     }
 
     public interface ISharedPreferences

@@ -52,5 +52,32 @@ namespace Android.Graphics
 
         public static Bitmap DecodeByteArray(byte[] data, int offset, int length) =>
             DecodeStream(new MemoryStream(data, offset, length));
+
+        /// <summary>A drawable of the app's resources; null for an id that names none.</summary>
+        public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id)
+        {
+            string file = Layouts.DrawableFile(id);
+            if (file == null) return null;
+            using (var stream = File.OpenRead(file)) return DecodeStream(stream);
+        }
+    }
+
+    public struct Color
+    {
+        readonly int argb;
+        Color(int argb) { this.argb = argb; }
+
+        public static Color Black => new Color(unchecked((int)0xff000000));
+        public static Color White => new Color(unchecked((int)0xffffffff));
+
+        /// <summary>"#rrggbb" or "#aarrggbb".</summary>
+        public static Color ParseColor(string colorString)
+        {
+            uint value = System.Convert.ToUInt32(colorString.Substring(1), 16);
+            return new Color(unchecked((int)(colorString.Length == 7 ? 0xff000000 | value : value)));
+        }
+
+        internal System.Drawing.Color ToDrawing() => System.Drawing.Color.FromArgb(argb);
+        public override string ToString() => "#" + (argb & 0xffffff).ToString("x6");
     }
 }

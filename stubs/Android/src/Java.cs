@@ -9,6 +9,15 @@ namespace Java.Lang
 
         public static implicit operator Object(string value) => value == null ? null : new Text(value);
         public static explicit operator string(Object value) => value?.ToString();
+        public static implicit operator Object(int value) => new Number(value);
+        public static explicit operator int(Object value) => ((Number)value).value;
+
+        sealed class Number : Object
+        {
+            internal readonly int value;
+            public Number(int value) { this.value = value; }
+            public override string ToString() => value.ToString();
+        }
 
         sealed class Text : Object
         {
