@@ -32,7 +32,7 @@ namespace Tests
         [Fact]
         public void NewMessagesFollowTheOldOnesWithoutRepeats()
         {
-            var held = new VanLogikMessageItem { OMMN = 1, OMMessage = "held", OMMessageTime = new DateTime(2026, 12, 14, 8, 0, 0), OMORMN = 101 };
+            var held = new VanLogikMessageItem { OMMN = 1, OMMessage = "held", OMMessageTime = new DateTime(2026, 12, 1, 8, 0, 0), OMORMN = 101 };
             using (new TestBackOffice())
             {
                 var merged = VanLogik.GetNewMessages(new[] { held }, 101);

@@ -875,7 +875,7 @@ namespace VanLogik_POD
                 Lanvelio.VanLogikMessageItem Item = new Lanvelio.VanLogikMessageItem();
                 Item.OMMessage = FindViewById<EditText>(Resource.Id.activity_ordmsglist_messageinput).Text;
                 Item.OMORMN = DropItems[Focused].ORMN;
-                Item.OMMessageBy = "Example Driver";
+                Item.OMMessageBy = WeldaVo.StaticVariables.User;
                 Item.OMMessageTime = DateTime.Now.ToUniversalTime();
 
                 // Send message to VL remote (messages stored bi-directionally)
@@ -1736,6 +1736,10 @@ namespace VanLogik_POD
             foreach (string file in Files)
             {
                 System.IO.File.Delete(file);
+            }
+            foreach (Lanvelio.VanLogikDropItem Item in DropItems)
+            {
+                WeldaVo.DataOps.ToXML(Item, WeldaVo.StaticVariables.cacheDirectory + @"DropItems/" + Item.ORMN.ToString() + ".xml");
             }
         }
 
