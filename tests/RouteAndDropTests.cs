@@ -120,7 +120,7 @@ namespace Tests
                 Assert.Contains("txtAddress  TextView  \"Address: 1 High Street, Leeds LS1 1AA\"", phone.Screen);
                 Assert.Contains("\"Invoice Number: \\nINV-9001\\n\\nOrderNumber: \\nORD-101\\n\\nDelivery Window: \\n08:00 AM \\n10:00 AM\"", phone.Screen);
                 Assert.Contains("bg=#ffffff", phone.Line("rl_lst_item", "row 0:"));
-                Assert.Contains("bg=#96ffb7", phone.Line("rl_lst_item", "row 1:"));
+                Assert.Contains("bg=#96ffb7", phone.Line("rl_lst_item", "row 2:"));
 
                 string cache = StaticVariables.cacheDirectory + "DropItems/";
                 File.Delete(cache + "101.xml");
@@ -138,10 +138,10 @@ namespace Tests
                 phone.Do("hold listview 0");
                 Assert.DoesNotContain("dialog:", phone.Screen);
 
-                phone.Do("hold listview 1");
+                phone.Do("hold listview 2");
                 Assert.Contains("dialog: \"Are you sure you wish to make this order available again?\"", phone.Screen);
                 phone.Do("button Yes");
-                Assert.Contains("bg=#ffffff", phone.Line("rl_lst_item", "row 1:"));
+                Assert.Contains("bg=#ffffff", phone.Line("rl_lst_item", "row 2:"));
                 Assert.Contains("VanLogikUpdateDeliveryStatusOnly drop 102 status 0", phone.BackOffice.Log);
             }
         }
@@ -159,7 +159,7 @@ namespace Tests
                 Assert.Contains("dialog: \"Ring the bell twice.\"", phone.Do("tap activity_drpdetails_delnotes"));
                 Assert.Contains("dialog: \"Fragile: eggs on top.\"", phone.Do("button Ok", "tap activity_drpdetails_ordnotes"));
 
-                phone.Do("button Ok", "back", "item listview 1");
+                phone.Do("button Ok", "back", "item listview 2");
                 Assert.Contains("disabled", phone.Line("fbn_tap2call"));
                 Assert.Contains("invisible", phone.Line("activity_drpdetails_deliver"));
             }

@@ -79,13 +79,17 @@ namespace Android
         }
 
         /// <summary>Sends the maps service's requests to the given address (the back office stand-in).</summary>
-        public static void SendMapsTo(string baseAddress) => WebRequest.RegisterPrefix("https://maps.googleapis.com/", new Redirect(baseAddress));
+        public static void SendMapsTo(string baseAddress)
+        {
+            mapsAddress = baseAddress.TrimEnd('/');
+            WebRequest.RegisterPrefix("https://maps.googleapis.com/", new Redirect());
+        }
+
+        static string mapsAddress;
 
         class Redirect : IWebRequestCreate
         {
-            readonly string baseAddress;
-            public Redirect(string baseAddress) { this.baseAddress = baseAddress.TrimEnd('/'); }
-            public WebRequest Create(Uri uri) => WebRequest.CreateHttp(baseAddress + uri.PathAndQuery);
+            public WebRequest Create(Uri uri) => WebRequest.CreateHttp(mapsAddress + uri.PathAndQuery);
         }
 
         static void Launch(Type type)
@@ -173,7 +177,7 @@ namespace Android
 
         internal static void CloseDialog(Dialog dialog) => Post(() => dialogs.Remove(dialog), now: true);
         internal static void Toast(string text) { lock (lines) lines.Add("toast: " + text); }
-        internal static void Line(string text) { lock (lines) lines.Add("device: " + text); }
+        internal static void Line(string text) { lock (lines) lines.Add("device: " + text.Replace("\r", "").Replace("\n", "\\n")); }
         internal static void RunOnUiThread(Action action) => Post(action, now: true);
 
         /// <summary>Runs work on the main thread: now when asked from it, else when the main loop next runs.</summary>
