@@ -9,7 +9,8 @@ namespace BackOffice
 {
     public class Operations
     {
-        readonly Records data;
+        /// <summary>The records as the calls so far left them.</summary>
+        public readonly Records Data;
         readonly Action<string> log;
         readonly HashSet<string> commits = new HashSet<string>();
         public readonly List<VanLogikVanCheckItem> VanChecks = new List<VanLogikVanCheckItem>();
@@ -17,12 +18,12 @@ namespace BackOffice
 
         public Operations(Records data, Action<string> log)
         {
-            this.data = data;
+            Data = data;
             this.log = log;
         }
 
         #region CoreFunctions
-        public byte[] CoreFunctionGetCompanyLogo() => data.Logo;
+        public byte[] CoreFunctionGetCompanyLogo() => Data.Logo;
 
         public object[] CoreFunctionGetGoogleMapImageUri(string destination, double lng, double lat) => new object[]
         {
@@ -32,22 +33,22 @@ namespace BackOffice
         #endregion
 
         #region TicketSales
-        public TicketSalesAccountItem[] TicketSalesGetAccounts() => data.Accounts;
-        public TicketSalesProductItem[] TicketSalesGetProducts() => data.Products;
-        public TicketSalesProductGroupItem[] TicketSalesGetProductGroups() => data.ProductGroups;
-        public TicketSalesStockItem[] TicketSalesGetAvailableStocks() => data.Stocks;
+        public TicketSalesAccountItem[] TicketSalesGetAccounts() => Data.Accounts;
+        public TicketSalesProductItem[] TicketSalesGetProducts() => Data.Products;
+        public TicketSalesProductGroupItem[] TicketSalesGetProductGroups() => Data.ProductGroups;
+        public TicketSalesStockItem[] TicketSalesGetAvailableStocks() => Data.Stocks;
 
-        IEnumerable<TicketSalesOrderLineItem> AllLines => data.Orders.SelectMany(o => o.Lines ?? new TicketSalesOrderLineItem[0]);
+        IEnumerable<TicketSalesOrderLineItem> AllLines => Data.Orders.SelectMany(o => o.Lines ?? new TicketSalesOrderLineItem[0]);
 
         public TicketSalesOrderLineItem[] TicketSalesRefreshLines(TicketSalesOrderLineItem[] Lines) =>
             Lines.Select(l => AllLines.FirstOrDefault(s => s.LineID == l.LineID)).Where(l => l != null).ToArray();
 
         public TicketSalesOrderItem TicketSalesRefreshOrder(TicketSalesOrderItem Order) =>
-            data.Orders.FirstOrDefault(o => o.OrderID == Order.OrderID);
+            Data.Orders.FirstOrDefault(o => o.OrderID == Order.OrderID);
 
         public void TicketSalesCancelOrder(TicketSalesOrderItem Order)
         {
-            var order = data.Orders.First(o => o.OrderID == Order.OrderID);
+            var order = Data.Orders.First(o => o.OrderID == Order.OrderID);
             order.Cancelled = true;
             foreach (var line in order.Lines ?? new TicketSalesOrderLineItem[0]) line.Cancelled = true;
         }
@@ -56,19 +57,19 @@ namespace BackOffice
             AllLines.First(l => l.LineID == Line.LineID).Cancelled = true;
 
         public TicketSalesOrderItem[] GetOrders(DateTime focusDate) =>
-            data.Orders.Where(o => o.OrderDate.Date == focusDate.Date).ToArray();
+            Data.Orders.Where(o => o.OrderDate.Date == focusDate.Date).ToArray();
         #endregion
 
         #region Routes and drivers
         /// <summary>A route's driver is AssignedDriverID when above 0, else DriverID, as the route list reads it.</summary>
         static int DriverOf(VanLogikRouteItem route) => !route.IsAssigned ? 0 : route.AssignedDriverID > 0 ? route.AssignedDriverID : route.DriverID;
 
-        VanLogikDriverItem Driver(int id) => data.Drivers.FirstOrDefault(d => d.DriverMN == id);
+        VanLogikDriverItem Driver(int id) => Data.Drivers.FirstOrDefault(d => d.DriverMN == id);
 
-        IEnumerable<Route> RoutesOn(string date) => data.Routes.Where(r => r.Date == date);
+        IEnumerable<Route> RoutesOn(string date) => Data.Routes.Where(r => r.Date == date);
 
-        public VanLogikDriverItem[] VanLogikGetDrivers() => data.Drivers;
-        public VanLogikVanItem[] VanLogikGetVans() => data.Vans;
+        public VanLogikDriverItem[] VanLogikGetDrivers() => Data.Drivers;
+        public VanLogikVanItem[] VanLogikGetVans() => Data.Vans;
 
         public VanLogikRouteItem[] VanLogikGetAllRoutesToDeliver(string deliveryDate) => RoutesOn(deliveryDate).Select(r => r.Item).ToArray();
 
@@ -117,17 +118,17 @@ namespace BackOffice
             return true;
         }
 
-        public string VanLogikGetNewVersion() => data.PublishedVersion;
+        public string VanLogikGetNewVersion() => Data.PublishedVersion;
         #endregion
 
         #region Drops and messages
-        IEnumerable<VanLogikDropItem> AllDrops => data.Routes.SelectMany(r => r.Drops);
+        IEnumerable<VanLogikDropItem> AllDrops => Data.Routes.SelectMany(r => r.Drops);
 
         public VanLogikDropItem[] VanLogikGetDropsOnRoute(int RouteID, string deliveryDate) =>
             Ready(RoutesOn(deliveryDate).Where(r => r.Item.DAMN == RouteID).SelectMany(r => r.Drops));
 
         public VanLogikDropItem[] VanLogikGetDrops(int Driver) =>
-            Ready(data.Routes.Where(r => DriverOf(r.Item) == Driver).SelectMany(r => r.Drops));
+            Ready(Data.Routes.Where(r => DriverOf(r.Item) == Driver).SelectMany(r => r.Drops));
 
         /// <summary>Arrays that the app walks come back empty and text that it trims comes back empty, never nil.</summary>
         static VanLogikDropItem[] Ready(IEnumerable<VanLogikDropItem> drops)
@@ -205,7 +206,7 @@ namespace BackOffice
 
         #region Vehicle checks
         public VanLogikVehicleCheckList[] GetVanLogikVehicleCheckList(int vehicleCheckInType, int vehicleType) =>
-            data.VehicleChecks.Where(c => c.CheckInType == vehicleCheckInType && c.Van == vehicleType).SelectMany(c => c.Checks).ToArray();
+            Data.VehicleChecks.Where(c => c.CheckInType == vehicleCheckInType && c.Van == vehicleType).SelectMany(c => c.Checks).ToArray();
 
         public void SubmitVanCheck(VanLogikVanCheckItem check) => VanChecks.Add(check);
 
@@ -217,8 +218,8 @@ namespace BackOffice
         #endregion
 
         #region E-mail
-        public VanLogikEmailSettings GetOutForDeliverySetting() => data.OutForDeliverySetting;
-        public int GetOutForDeliveryType() => data.OutForDeliveryType;
+        public VanLogikEmailSettings GetOutForDeliverySetting() => Data.OutForDeliverySetting;
+        public int GetOutForDeliveryType() => Data.OutForDeliveryType;
 
         public bool VanLogikSendMail(string strTo, string strCC, string strSubject, string strAttachment, string strEmailBody)
         {

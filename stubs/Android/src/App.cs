@@ -122,6 +122,13 @@ namespace Android.App
     {
         public ProgressDialog(Context context) : base(context) { }
         public void SetProgressStyle(ProgressDialogStyle style) { }
+
+        /// <summary>While the dialog shows, each new message shows as a device line too.</summary>
+        public new void SetMessage(string message)
+        {
+            base.SetMessage(message);
+            if (Device.Showing(this)) Device.Line("progress: " + message);
+        }
     }
 
     public class PendingIntent : Java.Lang.Object

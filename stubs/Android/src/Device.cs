@@ -143,6 +143,8 @@ namespace Android
         {
             if (normalPermissions.Contains(permission)) return Permission.Granted;
             if (permission == Manifest.Permission.RequestInstallPackages) return InstallsAllowed ? Permission.Granted : Permission.Denied;
+            // An app granted WRITE_EXTERNAL_STORAGE holds READ_EXTERNAL_STORAGE too, as on Android.
+            if (permission == Manifest.Permission.ReadExternalStorage) permission = Manifest.Permission.WriteExternalStorage;
             return Granted().Contains(permission) ? Permission.Granted : Permission.Denied;
         }
 
@@ -175,6 +177,7 @@ namespace Android
             dialogs.Add(dialog);
         }, now: true);
 
+        internal static bool Showing(Dialog dialog) => dialogs.Contains(dialog);
         internal static void CloseDialog(Dialog dialog) => Post(() => dialogs.Remove(dialog), now: true);
         internal static void Toast(string text) { lock (lines) lines.Add("toast: " + text); }
         internal static void Line(string text) { lock (lines) lines.Add("device: " + text.Replace("\r", "").Replace("\n", "\\n")); }
