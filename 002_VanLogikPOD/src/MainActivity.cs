@@ -141,7 +141,6 @@ namespace VanLogik_POD
                 WeldaVo.StaticVariables.hostIP = ap.getHostIP(this);
                 base.OnCreate(savedInstanceState);
                 WeldaVo.StaticVariables.UseLeagueFont = false;
-                WeldaVo.StaticVariables.User = "Example Driver";
                 WeldaVo.StaticVariables.cacheDirectory = Android.OS.Environment.ExternalStorageDirectory + Java.IO.File.Separator + "Lanvelio/Vanlogik/CachedItems/";
                 WeldaVo.StaticVariables.rootDirectory = Android.OS.Environment.ExternalStorageDirectory + Java.IO.File.Separator + "Lanvelio/Vanlogik/";
                 System.IO.Directory.CreateDirectory(WeldaVo.StaticVariables.cacheDirectory + "DropItems");
