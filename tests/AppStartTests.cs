@@ -72,8 +72,7 @@ namespace Tests
                 DataOps.ToXML(cached, StaticVariables.cacheDirectory + "DropItems/101.xml");
                 phone.Restart();
 
-                phone.OpenRoutes();
-                phone.Do("hold activity_ordroutelist_listview 0", "button OK", "item activity_ordroutelist_listview 0");
+                phone.TakeFirstRoute();
                 Assert.Contains("bg=#96ffb7", phone.Line("rl_lst_item", "row 0:"));
                 Assert.Contains("VanLogikUpdateDeliveryStatus drop 101 status 1 accepted-by 'Mia'", phone.BackOffice.Log);
             }
@@ -155,8 +154,8 @@ namespace Tests
         {
             using (var phone = new Phone())
             {
-                phone.OpenRoutes();
-                phone.Do("hold activity_ordroutelist_listview 0", "button OK", "item activity_ordroutelist_listview 0", "item listview 0");
+                phone.TakeFirstRoute();
+                phone.Do("item listview 0");
                 Assert.Contains(": ord_dropdetails", phone.Do("tap activity_drpdetails_messages", "back"));
                 Assert.Contains(": ord_orderlist", phone.Do("back"));
                 Assert.Contains(": ord_routelist", phone.Do("back"));

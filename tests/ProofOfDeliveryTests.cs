@@ -19,8 +19,8 @@ namespace Tests
         static Phone OnFirstDrop()
         {
             var phone = new Phone();
-            phone.OpenRoutes();
-            phone.Do("hold activity_ordroutelist_listview 0", "button OK", "item activity_ordroutelist_listview 0", "item listview 0");
+            phone.TakeFirstRoute();
+            phone.Do("item listview 0");
             return phone;
         }
 

@@ -105,8 +105,7 @@ namespace Tests
         static Phone OnDropList()
         {
             var phone = new Phone();
-            phone.OpenRoutes();
-            phone.Do("hold activity_ordroutelist_listview 0", "button OK", "item activity_ordroutelist_listview 0");
+            phone.TakeFirstRoute();
             return phone;
         }
 

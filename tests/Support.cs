@@ -79,6 +79,13 @@ namespace Tests
             return Do("tap button_mainmenu_selectdate", "date datePicker1 2026-12-15", "tap button_selectmachine_continue");
         }
 
+        /// <summary>Signed in as driver 1, who takes the seed day's free route and opens its drop list.</summary>
+        public string TakeFirstRoute()
+        {
+            OpenRoutes();
+            return Do("hold activity_ordroutelist_listview 0", "button OK", "item activity_ordroutelist_listview 0");
+        }
+
         /// <summary>The line of the screen that shows the view with this id (the first after the given line).</summary>
         public string Line(string id, string after = null)
         {
