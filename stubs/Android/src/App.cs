@@ -35,7 +35,7 @@ namespace Android.App
     {
         internal View Content;
         /// <summary>The layout last set, as the device shows it.</summary>
-        public int ContentLayout { get; private set; }
+        internal int ContentLayout;
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnResume() { }

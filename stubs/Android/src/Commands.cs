@@ -96,7 +96,7 @@ namespace Android
             int which = dialog.Buttons.FindIndex(b => string.Equals(b.Key, text, StringComparison.OrdinalIgnoreCase));
             if (which < 0) throw new CommandException("the dialog has no button '" + text + "'");
             dialogs.Remove(dialog);
-            dialog.Buttons[which].Value?.Invoke(dialog, new DialogClickEventArgs(-1 - which));
+            dialog.Buttons[which].Value?.Invoke(dialog, new DialogClickEventArgs());
         }
 
         /// <summary>A device setting: "gps off", "permission CAMERA refused", ...</summary>

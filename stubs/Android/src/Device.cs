@@ -46,7 +46,7 @@ namespace Android
         static Thread main;
 
         /// <summary>The activity on top, or null once the app is closed.</summary>
-        public static Activity Current => activities.LastOrDefault();
+        internal static Activity Current => activities.LastOrDefault();
 
         #region Start
         /// <summary>Starts the app on a fresh device: its launcher activity, or the one given.</summary>

@@ -68,7 +68,6 @@ namespace Android
             }
             if (Attr("checked") == "true") ((CompoundButton)view).Checked = true;
             if (view is ImageView image && Attr("src") != null) image.SetImageResource(Id("Drawable", Attr("src").Split('/').Last()));
-            if (view is Spinner spinner) spinner.Prompt = Attr("prompt");
             if (Attr("visibility") != null) view.Visibility = (ViewStates)Enum.Parse(typeof(ViewStates), Attr("visibility"), true);
             view.Enabled = Attr("enabled") != "false";
             view.ContentDescription = Attr("contentDescription");

@@ -23,7 +23,7 @@ namespace Android.Views
         public Java.Lang.Object Tag { get; set; }
         public Android.OS.IBinder WindowToken { get; } = new Android.OS.Binder();
         /// <summary>The label a layout gives a view that shows no text (android:contentDescription).</summary>
-        public string ContentDescription { get; set; }
+        internal string ContentDescription;
         internal Color? Background;
         internal ViewGroup Parent;
 
@@ -88,17 +88,8 @@ namespace Android.Text
 
     public class TextChangedEventArgs : EventArgs
     {
-        public TextChangedEventArgs(IEnumerable<char> text, int start, int beforeCount, int afterCount)
-        {
-            Text = text;
-            Start = start;
-            BeforeCount = beforeCount;
-            AfterCount = afterCount;
-        }
+        public TextChangedEventArgs(IEnumerable<char> text) { Text = text; }
         public IEnumerable<char> Text { get; }
-        public int Start { get; }
-        public int BeforeCount { get; }
-        public int AfterCount { get; }
     }
 
     public class AfterTextChangedEventArgs : EventArgs { }

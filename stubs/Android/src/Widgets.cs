@@ -30,9 +30,8 @@ namespace Android.Widget
             get { return text; }
             set
             {
-                string before = text;
                 text = value ?? "";
-                TextChanged?.Invoke(this, new TextChangedEventArgs(text, 0, before.Length, text.Length));
+                TextChanged?.Invoke(this, new TextChangedEventArgs(text));
                 AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs());
             }
         }
@@ -94,8 +93,6 @@ namespace Android.Widget
 
         public class CheckedChangeEventArgs : EventArgs
         {
-            public CheckedChangeEventArgs(int checkedId) { CheckedId = checkedId; }
-            public int CheckedId { get; }
         }
 
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
@@ -103,7 +100,7 @@ namespace Android.Widget
         internal void Checked(RadioButton button)
         {
             foreach (var other in Children.OfType<RadioButton>().Where(b => b != button)) other.Checked = false;
-            CheckedChange?.Invoke(this, new CheckedChangeEventArgs(button.Id));
+            CheckedChange?.Invoke(this, new CheckedChangeEventArgs());
         }
     }
 
@@ -216,28 +213,21 @@ namespace Android.Widget
 
         public class ItemClickEventArgs : EventArgs
         {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-            public AdapterView Parent { get; }
-            public View View { get; }
+                public ItemClickEventArgs(int position, long id) { Position = position; Id = id; }
             public int Position { get; }
             public long Id { get; }
         }
 
         public class ItemLongClickEventArgs : EventArgs
         {
-            public ItemLongClickEventArgs(bool handled, AdapterView parent, View view, int position, long id) { Handled = handled; Parent = parent; View = view; Position = position; Id = id; }
-            public bool Handled { get; set; }
-            public AdapterView Parent { get; }
-            public View View { get; }
+            public ItemLongClickEventArgs(int position, long id) { Position = position; Id = id; }
             public int Position { get; }
             public long Id { get; }
         }
 
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-            public AdapterView Parent { get; }
-            public View View { get; }
+            public ItemSelectedEventArgs(int position, long id) { Position = position; Id = id; }
             public int Position { get; }
             public long Id { get; }
         }
@@ -281,10 +271,10 @@ namespace Android.Widget
 
         internal virtual void Click(string key, bool hold)
         {
+            if (!Rows.Any(r => r.Key == key)) throw new CommandException("no row " + key);
             int position = int.Parse(key);
-            View row = Rows.First(r => r.Key == key).Value;
-            if (hold) ItemLongClick?.Invoke(this, new ItemLongClickEventArgs(true, this, row, position, adapter.GetItemId(position)));
-            else ItemClick?.Invoke(this, new ItemClickEventArgs(this, row, position, adapter.GetItemId(position)));
+            if (hold) ItemLongClick?.Invoke(this, new ItemLongClickEventArgs(position, adapter.GetItemId(position)));
+            else ItemClick?.Invoke(this, new ItemClickEventArgs(position, adapter.GetItemId(position)));
         }
     }
 
@@ -336,7 +326,6 @@ namespace Android.Widget
         ISpinnerAdapter adapter;
         public Spinner(Context context) : base(context) { }
 
-        public string Prompt { get; set; }
         public int SelectedItemPosition { get; private set; } = -1;
         public Java.Lang.Object SelectedItem => SelectedItemPosition < 0 ? null : adapter.GetItem(SelectedItemPosition);
 
@@ -358,7 +347,7 @@ namespace Android.Widget
         {
             if (position == SelectedItemPosition) return;
             SelectedItemPosition = position;
-            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, null, position, adapter.GetItemId(position)));
+            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(position, adapter.GetItemId(position)));
         }
 
         internal IEnumerable<string> Items => Enumerable.Range(0, adapter?.Count ?? 0).Select(i => adapter.GetItem(i)?.ToString());
