@@ -84,7 +84,7 @@ namespace BackOffice
             }
             catch (Exception ex)
             {
-                Log.WriteLine("error " + ex);
+                Log.WriteLine("error " + ex.GetBaseException().Message);
                 response.StatusCode = 500;
             }
             response.Close();
