@@ -24,7 +24,7 @@ namespace Android
             return Settle();
         }
 
-        static AlertDialog TopDialog => dialogs.Where(d => d.Owner == Current || d.Owner == null).OfType<AlertDialog>().LastOrDefault();
+        static AlertDialog TopDialog => CurrentDialogs.OfType<AlertDialog>().LastOrDefault();
 
         static void Run(string verb, string[] args, string command)
         {

@@ -48,6 +48,9 @@ namespace Android
         /// <summary>The activity on top, or null once the app is closed.</summary>
         internal static Activity Current => activities.LastOrDefault();
 
+        /// <summary>The dialogs open over the activity on top, the newest last.</summary>
+        static IEnumerable<Dialog> CurrentDialogs => dialogs.Where(d => d.Owner == Current || d.Owner == null);
+
         #region Start
         /// <summary>Starts the app on a fresh device: its launcher activity, or the one given.</summary>
         public static string Start(Assembly app, Type activity = null)
@@ -239,7 +242,7 @@ namespace Android
             {
                 loop.Run();
                 var lists = Shown().OfType<ListView>().Where(l => l.NeedsLayout).ToList();
-                if (lists.Count == 0) return Screen.Print(Current, dialogs.Where(d => d.Owner == Current || d.Owner == null).ToList(), TakeLines());
+                if (lists.Count == 0) return Screen.Print(Current, CurrentDialogs.ToList(), TakeLines());
                 foreach (var list in lists) Guard(list.Layout);
             }
         }
