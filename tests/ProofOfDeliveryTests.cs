@@ -39,6 +39,7 @@ namespace Tests
                 Assert.Contains(": ord_orderlist", phone.Screen);
                 Assert.Contains("bg=#96ffb7", phone.Line("rl_lst_item", "row 0:"));
                 Assert.Matches("VanLogikUpdateDeliveryStatus drop 101 status 1 accepted-by 'Mia Green' sign [1-9][0-9]* bytes", phone.BackOffice.Log);
+                Assert.Contains("outbox: to orders@greengrocer.example | Order delivered | Order has been delivered.Invoice Number: INV-9001" + Environment.NewLine + "OrderNumber: ORD-101", phone.BackOffice.Log);
                 Assert.Equal(1, Cached(101).DeliveryStatus);
                 Assert.NotEmpty(Cached(101).SignImage);
             }

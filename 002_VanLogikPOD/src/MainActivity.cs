@@ -1133,6 +1133,7 @@ namespace VanLogik_POD
                     DropItems[Focused].InSync = false;
 
                     WeldaVo.DataAquisition.VanLogik.UpdateDeliveryStatus(DropItems[Focused]);
+                    SendEmail(sendEmail, DropItems[Focused].ContactEmailAddress);
 
 
                     if (WeldaVo.StaticVariables.OutForDeliverySetting != null && WeldaVo.StaticVariables.OutForDeliverySetting.IsSendETAViaDelivery && DropItems.Length > Focused + 1 && DropItems[Focused + 1].DeliveryStatus == 0)
