@@ -70,15 +70,19 @@ namespace Tests
         {
             using (var phone = new Phone())
             {
+                phone.OpenRoutes(2, "2222");
+                phone.Do("hold activity_ordroutelist_listview 0", "button OK");
+                phone.Restart();
                 phone.OpenRoutes();
-                phone.Do("hold activity_ordroutelist_listview 1");
+                Assert.Contains("bg=#ffa0a0", phone.Line("rl_lst_route", "row 0:"));
+                phone.Do("hold activity_ordroutelist_listview 0");
                 Assert.Contains("dialog: \"This route is already assigned to Bob Carter. If you want to  reassign this route, please enter password.\"", phone.Screen);
                 phone.Do("type 1 1234", "button OK");
                 Assert.Contains("dialog: \"Please  enter valid password.\"", phone.Screen);
 
-                phone.Do("button OK", "hold activity_ordroutelist_listview 1", "type 1 9999", "button OK");
-                Assert.Contains("bg=#96ffb7", phone.Line("rl_lst_route", "row 1:"));
-                Assert.Contains("VanLogikUpdateRouteDetails route 20 assigned True driver 2 assigned-driver 1", phone.BackOffice.Log);
+                phone.Do("button OK", "hold activity_ordroutelist_listview 0", "type 1 9999", "button OK");
+                Assert.Contains("bg=#96ffb7", phone.Line("rl_lst_route", "row 0:"));
+                Assert.Contains("VanLogikUpdateRouteDetails route 10 assigned True driver 2 assigned-driver 1", phone.BackOffice.Log);
             }
         }
 

@@ -2,6 +2,7 @@
 // from the records and from what earlier calls changed (kept in memory while the program runs).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using WeldaVo.Lanvelio;
 
@@ -27,7 +28,7 @@ namespace BackOffice
 
         public object[] CoreFunctionGetGoogleMapImageUri(string destination, double lng, double lat) => new object[]
         {
-            "https://maps.googleapis.com/maps/api/staticmap?size=600x400&markers=" + lat + "," + lng
+            "https://maps.googleapis.com/maps/api/staticmap?size=600x400&markers=" + lat.ToString(CultureInfo.InvariantCulture) + "," + lng.ToString(CultureInfo.InvariantCulture)
                 + "&markers=" + Uri.EscapeDataString(destination ?? ""), 1
         };
         #endregion
@@ -82,8 +83,8 @@ namespace BackOffice
             if (stored == null) return false;
             stored.IsAssigned = route.IsAssigned;
             stored.DriverID = route.DriverID;
-            stored.AssignedDriverID = route.AssignedDriverID;
-            var driver = Driver(DriverOf(stored));
+            stored.AssignedDriverID = DriverOf(route);
+            var driver = Driver(stored.AssignedDriverID);
             stored.AssignedDriverName = driver == null ? "" : driver.FirstName + " " + driver.SurName;
             stored.InSync = true;
             return true;
