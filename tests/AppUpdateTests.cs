@@ -39,7 +39,7 @@ namespace Tests
                 phone.Do("button OK");
                 Assert.Contains("PublishedAPK 1.1.zip", phone.BackOffice.Log);
                 Assert.Matches("device: progress: [0-9]+/100 Download Complete", phone.Screen);
-                Assert.Contains("device: installer: content://VanLogik_POD.VanLogik_POD/sdcard/Lanvelio/Vanlogik/AutoUpdateDownload/1.1.apk", phone.Screen);
+                Assert.Contains("device: installer: content://VanLogik_POD.VanLogik_POD/AutoUpdateDownload/1.1.apk", phone.Screen);
                 Assert.True(File.Exists(Path.Combine(Downloads(phone), "1.1.apk")));
             }
         }

@@ -269,9 +269,22 @@ namespace Android.Support.V4.Content
 
     public static class FileProvider
     {
-        /// <summary>A content: address for a file under the provider's authority.</summary>
-        public static Android.Net.Uri GetUriForFile(Context context, string authority, Java.IO.File file) =>
-            Android.Net.Uri.Parse("content://" + authority + "/" + file.AbsolutePath.Substring(Device.DataFolder.Length).TrimStart('/'));
+        /// <summary>A content: address for a file under one of the external-storage paths that the manifest's provider
+        /// of this authority names in its FILE_PROVIDER_PATHS resource: the path's name, then the rest of the file's path.</summary>
+        public static Android.Net.Uri GetUriForFile(Context context, string authority, Java.IO.File file)
+        {
+            XNamespace android = "http://schemas.android.com/apk/res/android";
+            var provider = XDocument.Load(Path.Combine(Layouts.AppFolder, "Properties", "AndroidManifest.xml")).Descendants("provider")
+                .First(p => (string)p.Attribute(android + "authorities") == authority);
+            var resource = (string)provider.Elements("meta-data").First(m => (string)m.Attribute(android + "name") == "android.support.FILE_PROVIDER_PATHS").Attribute(android + "resource");
+            foreach (var root in XDocument.Load(Path.Combine(Layouts.AppFolder, "Resources", "xml", resource.Substring("@xml/".Length) + ".xml")).Root.Elements("external-path"))
+            {
+                string folder = Path.Combine(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, (string)root.Attribute("path")).TrimEnd('/') + "/";
+                if (file.AbsolutePath.StartsWith(folder))
+                    return Android.Net.Uri.Parse("content://" + authority + "/" + (string)root.Attribute("name") + "/" + file.AbsolutePath.Substring(folder.Length));
+            }
+            throw new ArgumentException("Failed to find configured root that contains " + file.AbsolutePath);
+        }
     }
 }
 
