@@ -5,7 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 port=${1:-8080}
 data=${2:-${TMPDIR:-/tmp}/vanlogik-device}
-dotnet build tests -v q -nologo >/dev/null
+if ! build=$(dotnet build tests -v q -nologo 2>&1); then echo "$build" >&2; exit 1; fi
 mono stubs/BackOffice/bin/Debug/net48/BackOffice.exe --port "$port" > backoffice.log 2>&1 &
 trap 'kill $!' EXIT
 sleep 1

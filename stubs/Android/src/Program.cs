@@ -1,4 +1,4 @@
-// Runs the app on the device stand-in: Mono.Android.exe [--data FOLDER] [--app VanLogik_POD.dll] [--maps URL]
+// Runs the app on the device stand-in: Mono.Android.exe [--data FOLDER] [--maps URL]
 // then one command a line on standard input; the screen is printed after each.
 using System;
 using System.IO;
@@ -18,7 +18,7 @@ namespace Android
             Device.NewDevice(Path.GetFullPath(Option("--data", Device.DataFolder)));
             string maps = Option("--maps", null);
             if (maps != null) Device.SendMapsTo(maps);
-            var app = Assembly.LoadFrom(Option("--app", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VanLogik_POD.dll")));
+            var app = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VanLogik_POD.dll"));
             Console.WriteLine(Device.Help);
             Console.Write(Device.Start(app));
             string line;
