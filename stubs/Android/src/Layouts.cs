@@ -1,5 +1,5 @@
 // The device stand-in's resources: the app's Resource class (made from Resources/ at build time) and the
-// layout, values and drawable files beside the app's assembly; layouts inflate into the stand-in's views.
+// manifest, layout, values, drawable and xml files beside the app's assembly; layouts inflate into the stand-in's views.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,7 +14,7 @@ namespace Android
 {
     static class Layouts
     {
-        static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
+        internal static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
         static Type resource;
         internal static string AppFolder = AppDomain.CurrentDomain.BaseDirectory;
 
@@ -33,6 +33,11 @@ namespace Android
         internal static string Name(string kind, int id) => Fields(kind).FirstOrDefault(f => (int)f.GetValue(null) == id)?.Name ?? id.ToString();
 
         static string Folder(string kind) => Path.Combine(AppFolder, "Resources", kind);
+
+        internal static XDocument Manifest() => XDocument.Load(Path.Combine(AppFolder, "Properties", "AndroidManifest.xml"));
+
+        /// <summary>The XML resource that a reference such as "@xml/file_paths" names.</summary>
+        internal static XDocument XmlResource(string reference) => XDocument.Load(Path.Combine(Folder("xml"), reference.Substring("@xml/".Length) + ".xml"));
 
         internal static string DrawableFile(int id) =>
             id == 0 ? null : Directory.GetFiles(Folder("drawable"), Name("Drawable", id) + ".*").FirstOrDefault();

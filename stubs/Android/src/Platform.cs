@@ -123,7 +123,7 @@ namespace Android.Content.PM
     public class PackageManager : Java.Lang.Object
     {
         /// <summary>The installed package, from the app's manifest.</summary>
-        public PackageInfo GetPackageInfo(string packageName, int flags) => Read(XDocument.Load(Path.Combine(Layouts.AppFolder, "Properties", "AndroidManifest.xml")));
+        public PackageInfo GetPackageInfo(string packageName, int flags) => Read(Layouts.Manifest());
 
         /// <summary>The package inside an archive, read from its AndroidManifest.xml entry; null when it has none.</summary>
         public PackageInfo GetPackageArchiveInfo(string archiveFilePath, int flags)
@@ -143,7 +143,7 @@ namespace Android.Content.PM
         static PackageInfo Read(XDocument manifest) => new PackageInfo
         {
             PackageName = (string)manifest.Root.Attribute("package"),
-            VersionName = (string)manifest.Root.Attribute(XName.Get("versionName", "http://schemas.android.com/apk/res/android")),
+            VersionName = (string)manifest.Root.Attribute(Layouts.android + "versionName"),
         };
 
         public bool CanRequestPackageInstalls() => Device.InstallsAllowed;
@@ -273,11 +273,10 @@ namespace Android.Support.V4.Content
         /// of this authority names in its FILE_PROVIDER_PATHS resource: the path's name, then the rest of the file's path.</summary>
         public static Android.Net.Uri GetUriForFile(Context context, string authority, Java.IO.File file)
         {
-            XNamespace android = "http://schemas.android.com/apk/res/android";
-            var provider = XDocument.Load(Path.Combine(Layouts.AppFolder, "Properties", "AndroidManifest.xml")).Descendants("provider")
-                .First(p => (string)p.Attribute(android + "authorities") == authority);
+            XNamespace android = Layouts.android;
+            var provider = Layouts.Manifest().Descendants("provider").First(p => (string)p.Attribute(android + "authorities") == authority);
             var resource = (string)provider.Elements("meta-data").First(m => (string)m.Attribute(android + "name") == "android.support.FILE_PROVIDER_PATHS").Attribute(android + "resource");
-            foreach (var root in XDocument.Load(Path.Combine(Layouts.AppFolder, "Resources", "xml", resource.Substring("@xml/".Length) + ".xml")).Root.Elements("external-path"))
+            foreach (var root in Layouts.XmlResource(resource).Root.Elements("external-path"))
             {
                 string folder = Path.Combine(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, (string)root.Attribute("path")).TrimEnd('/') + "/";
                 if (file.AbsolutePath.StartsWith(folder))
