@@ -71,6 +71,30 @@ namespace Tests
         }
 
         [Fact]
+        public void AFailedDownloadClosesItsProgressAndSignInOffersTheUpdateAgain()
+        {
+            using (var phone = Publishing("1.1"))
+            {
+                phone.SignIn();
+                phone.Do("button OK");
+                Assert.Contains("PublishedAPK 1.1.zip (missing)", phone.BackOffice.Log);
+                Assert.DoesNotContain("progress:", phone.Screen);
+                Assert.Contains("dialog \"App Update\"", phone.Do("tap button_driverlogin_signin"));
+            }
+        }
+
+        [Fact]
+        public void AnOlderPublishedVersionIsNoUpdate()
+        {
+            using (var phone = Publishing("0.9"))
+            {
+                phone.SignIn();
+                Assert.Contains(": main_menu", phone.Screen);
+                Assert.DoesNotContain("PublishedAPK", phone.BackOffice.Log);
+            }
+        }
+
+        [Fact]
         public void OnThePublishedVersionTheDriversVersionIsRecordedAndDownloadsCleared()
         {
             using (var phone = Publishing("1.0", driversVersion: "0.9"))

@@ -86,6 +86,14 @@ namespace Tests
                 phone.Do("button OK");
                 Assert.DoesNotContain("SMS to", phone.Screen);
                 Assert.DoesNotContain("distancematrix", phone.BackOffice.Log);
+
+                // A delivery with location off is still listed and cached; only the next drop's ETA is skipped.
+                phone.Do("item listview 0", "tap activity_drpdetails_deliver", "tap activity_ordodrdetails_delivercommit",
+                    "type activity_orderdel_acceptedby Mia", "sign signaturePad", "tap activity_orderdel_Complete");
+                Assert.Contains("dialog: \"Please turn on the location before proceeding.\"", phone.Screen);
+                Assert.Contains("bg=#96ffb7", phone.Line("rl_lst_item", "row 0:"));
+                var cached = (WeldaVo.Lanvelio.VanLogikDropItem)DataOps.FromXML(StaticVariables.cacheDirectory + "DropItems/101.xml", typeof(WeldaVo.Lanvelio.VanLogikDropItem));
+                Assert.Equal("Mia", cached.DeliveryAcceptedBy);
             }
         }
 

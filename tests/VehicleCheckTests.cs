@@ -31,6 +31,7 @@ namespace Tests
 
                 phone.Do("tap expCheckList 0/0 rbFail", "type expCheckList 0/0 txtReason worn", "tap btnSubmit");
                 Assert.Contains("txtchecktype  TextView  \"Cab\"", phone.Screen);
+                Assert.Contains("\"Full\"", phone.Line("txtReason", "row 0/1:"));
 
                 phone.Do("type expCheckList 0/0 txtReason 12345", "tap btnSubmit", "sign signaturePad", "tap btnSubmitSign");
                 Assert.Contains("dialog: \"Check submitted successfully!\"", phone.Screen);

@@ -92,8 +92,8 @@ namespace VanLogik_POD
                 WeldaVo.StaticVariables.logo = WeldaVo.DataOps.LoadLocalImage(WeldaVo.StaticVariables.rootDirectory + "logo.png");
                 if (WeldaVo.StaticVariables.logo == null)
                 {
-                    int resourceId = Resources.GetIdentifier("VanLogikLogo2.png", "drawable", PackageName);
-                    WeldaVo.StaticVariables.logo = BitmapFactory.DecodeResource(Android.Content.Res.Resources.System, resourceId);
+                    int resourceId = Resources.GetIdentifier("VanLogikLogo2", "drawable", PackageName);
+                    WeldaVo.StaticVariables.logo = BitmapFactory.DecodeResource(Resources, resourceId);
                 }
             }
 
@@ -401,7 +401,7 @@ namespace VanLogik_POD
                     return (IsNewAppAvailable, true);
                 }
                 var VersionName = PackageManager.GetPackageInfo(PackageName, 0).VersionName;
-                if (newVersion.Equals(VersionName, StringComparison.InvariantCultureIgnoreCase))
+                if (Convert.ToDecimal(newVersion) <= Convert.ToDecimal(VersionName))
                 {
                     if (Convert.ToDecimal(newVersion) > Convert.ToDecimal(WeldaVo.StaticVariables.AppVersion))
                     {
@@ -458,8 +458,8 @@ namespace VanLogik_POD
             {
                 try
                 {
-                    byte[] data = e.Result;
                     progress.Dismiss();
+                    byte[] data = e.Result;
                     var filename = System.IO.Path.Combine(GetDownloadPath(), pNewVersion + ".apk");
                     File.WriteAllBytes(filename, data);
 
@@ -496,6 +496,7 @@ namespace VanLogik_POD
                 try
                 {
                     StartActivity(typeof(VehicleCheckSelectRegActivity));
+                    loc.RemoveUpdates(this);
                     this.Finish();
                 }
                 catch (Exception)
@@ -1139,11 +1140,10 @@ namespace VanLogik_POD
                     if (WeldaVo.StaticVariables.OutForDeliverySetting != null && WeldaVo.StaticVariables.OutForDeliverySetting.IsSendETAViaDelivery && DropItems.Length > Focused + 1 && DropItems[Focused + 1].DeliveryStatus == 0)
                     {
                         var nextItem = DropItems[Focused + 1];
-                        if (!OutForDelivery.CheckIfLocationEnable(this))
+                        if (OutForDelivery.CheckIfLocationEnable(this))
                         {
-                            return;
+                            OutForDelivery.SendOutForDeliveryMessage(nextItem.SLDeliveryAddress, nextItem.ContactName,nextItem.ContactEmailAddress, nextItem.MobileNumber,this);                       
                         }
-                        OutForDelivery.SendOutForDeliveryMessage(nextItem.SLDeliveryAddress, nextItem.ContactName,nextItem.ContactEmailAddress, nextItem.MobileNumber,this);                       
                     }
                     LoadDropListScreen(DropItems[Focused].ORDAMN, WeldaVo.StaticVariables.DeliveryDate);
                     if (System.IO.File.Exists(WeldaVo.StaticVariables.cacheDirectory + @"DropItems/" + DropItems[Focused].ORMN.ToString() + ".xml"))
@@ -1674,7 +1674,7 @@ namespace VanLogik_POD
                                     {
                                         NewItem.EntranceImages = new Lanvelio.VanLogikDropItemLineImage[10];
                                     }
-                                    for (int index = 0; index < ExistingItem.EntranceImages.Length - 1; index++)
+                                    for (int index = 0; index < ExistingItem.EntranceImages.Length; index++)
                                     {
                                         if (ExistingItem.EntranceImages[index] != null)
                                         {
@@ -1700,7 +1700,7 @@ namespace VanLogik_POD
                                             {
                                                 NewLine.RejectedImages = new Lanvelio.VanLogikDropItemLineImage[10];
                                             }
-                                            for (int index = 0; index < ExistingLine.RejectedImages.Length - 1; index++)
+                                            for (int index = 0; index < ExistingLine.RejectedImages.Length; index++)
                                             {
                                                 if (ExistingLine.RejectedImages[index] != null)
                                                 {
@@ -1781,7 +1781,7 @@ namespace VanLogik_POD
                                             {
                                                 NewLine.RejectedImages = new Lanvelio.VanLogikDropItemLineImage[10];
                                             }
-                                            for (int index = 0; index < ExistingLine.RejectedImages.Length - 1; index++)
+                                            for (int index = 0; index < ExistingLine.RejectedImages.Length; index++)
                                             {
                                                 if (ExistingLine.RejectedImages[index] != null)
                                                 {

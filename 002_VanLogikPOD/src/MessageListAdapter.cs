@@ -54,9 +54,8 @@ namespace VanLogik_POD
                 view = context.LayoutInflater.Inflate(Resource.Layout.LST_Message, null);
             view.FindViewById<TextView>(Resource.Id.txtMessage).Text = item.OMMessage.ToString();
             view.FindViewById<TextView>(Resource.Id.txtMessageBy).Text = item.OMMessageBy.ToString();
-            // "hh" is the 12-hour clock with no AM/PM marker. A message at 14:05 on 3 March shows
-            // as "03/03 02:05".
-            view.FindViewById<TextView>(Resource.Id.txtMessageDate).Text = item.OMMessageTime.ToString("dd/MM hh:mm");
+            // "HH" is the 24-hour clock. A message at 14:05 on 3 March shows as "03/03 14:05".
+            view.FindViewById<TextView>(Resource.Id.txtMessageDate).Text = item.OMMessageTime.ToString("dd/MM HH:mm");
 
             // The caller must set User before binding. The match is an exact, case-sensitive
             // string comparison. Both branches set a colour, so recycled rows are always

@@ -62,10 +62,13 @@ namespace VanLogik_POD
             view.FindViewById<TextView>(Resource.Id.txtQty).Text = item.Qty.ToString();
             // RejectClick needs a subscriber before any tap, because invoking an event with no
             // subscribers throws NullReferenceException. The handler receives the row position,
-            // not an id.
-            view.FindViewById<TextView>(Resource.Id.txtReject).Click += (sender, e) => {
-                RejectClick(position);
-            };
+            // not an id: the row's current position, kept in the tag, as a recycled view keeps the
+            // handler it was given when it was inflated.
+            view.FindViewById<TextView>(Resource.Id.txtReject).Tag = position;
+            if (convertView == null)
+                view.FindViewById<TextView>(Resource.Id.txtReject).Click += (sender, e) => {
+                    RejectClick((int)((TextView)sender).Tag);
+                };
 
             view.FindViewById<TextView>(Resource.Id.txtSplit).Text = item.Split.ToString();
 

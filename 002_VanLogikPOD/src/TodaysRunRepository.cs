@@ -15,10 +15,12 @@ namespace VanLogik_POD
         public DistanceMatrixObject GetDistanceMatrix(string sourceAddress, string destAddress)
         {
             string url = "https://maps.googleapis.com/maps/api/distancematrix/json?units=imperial&origins=" + sourceAddress + "&destinations=" + destAddress + "&key=" + API_KEY;
-            System.Net.WebClient wc = new System.Net.WebClient();
-            string distancematrix_json = wc.DownloadString(url);
-            DistanceMatrixObject deserialized_object = Newtonsoft.Json.JsonConvert.DeserializeObject<DistanceMatrixObject>(distancematrix_json);
-            return deserialized_object;
+            using (System.Net.WebClient wc = new System.Net.WebClient())
+            {
+                string distancematrix_json = wc.DownloadString(url);
+                DistanceMatrixObject deserialized_object = Newtonsoft.Json.JsonConvert.DeserializeObject<DistanceMatrixObject>(distancematrix_json);
+                return deserialized_object;
+            }
         }
     }
 

@@ -27,8 +27,9 @@ namespace VanLogik_POD
             set;
         }
         /// <summary>
-        /// 1 is N/A, 2 is pass and 3 is fail. Any other value leaves every button unchecked on
-        /// bind.
+        /// 1 is N/A, 2 is pass and 3 is fail. initiate looks up Pass and Fail alone, so N/A is
+        /// checked on bind only where NA has been set. Any other value leaves every button
+        /// unchecked on bind.
         /// </summary>
         public int selectedOutcome {
             get;
@@ -106,7 +107,8 @@ namespace VanLogik_POD
                 {
                     case 1:
                         reason.SetMinimumHeight(0);
-                        NA.Checked = true;
+                        if (NA != null)
+                            NA.Checked = true;
                         break;
                     case 2:
                         reason.SetMinimumHeight(0);
@@ -379,6 +381,7 @@ namespace VanLogik_POD
                             VCD_Value = VechicleCheckin.DefaultValue,
                         };
                         categoryHeader.Values.Add(values);
+                        reason.Text = values.VCD_Value;
                     }
                 }
             }

@@ -187,6 +187,7 @@ namespace Android.Locations
 
         public bool IsProviderEnabled(string provider) => provider == GpsProvider ? Device.GpsOn : Device.NetworkOn;
         public void RequestLocationUpdates(string provider, long minTime, float minDistance, ILocationListener listener) => Device.LocationListeners.Add(listener);
+        public void RemoveUpdates(ILocationListener listener) => Device.LocationListeners.Remove(listener);
     }
 }
 
