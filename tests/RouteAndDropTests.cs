@@ -146,6 +146,12 @@ namespace Tests
                 phone.Do("button Yes");
                 Assert.Contains("bg=#ffffff", phone.Line("rl_lst_item", "row 2:"));
                 Assert.Contains("VanLogikUpdateDeliveryStatusOnly drop 102 status 0", phone.BackOffice.Log);
+
+                // The drop is cached as available, so the next start does not send it as delivered again.
+                phone.Restart();
+                phone.OpenRoutes();
+                phone.Do("item activity_ordroutelist_listview 0");
+                Assert.Contains("bg=#ffffff", phone.Line("rl_lst_item", "row 2:"));
             }
         }
 

@@ -636,6 +636,7 @@ namespace VanLogik_POD
                        DropItems[Focused].ProofImage = new byte[0];
                        DropItems[Focused].DeliveryAcceptedBy = "";
                        WeldaVo.DataAquisition.VanLogik.UpdateDeliveryStatusOnly(DropItems[Focused]);
+                       WeldaVo.DataOps.ToXML(DropItems[Focused], WeldaVo.StaticVariables.cacheDirectory + @"DropItems/" + DropItems[Focused].ORMN.ToString() + ".xml");
                        lv.Adapter = new DropOrderListAdapter(this, DropItems);
 
                    });
