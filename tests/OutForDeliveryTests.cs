@@ -92,8 +92,7 @@ namespace Tests
                     "type activity_orderdel_acceptedby Mia", "sign signaturePad", "tap activity_orderdel_Complete");
                 Assert.Contains("dialog: \"Please turn on the location before proceeding.\"", phone.Screen);
                 Assert.Contains("bg=#96ffb7", phone.Line("rl_lst_item", "row 0:"));
-                var cached = (WeldaVo.Lanvelio.VanLogikDropItem)DataOps.FromXML(StaticVariables.cacheDirectory + "DropItems/101.xml", typeof(WeldaVo.Lanvelio.VanLogikDropItem));
-                Assert.Equal("Mia", cached.DeliveryAcceptedBy);
+                Assert.Equal("Mia", Phone.Cached(101).DeliveryAcceptedBy);
             }
         }
 

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using WeldaVo;
-using WeldaVo.Lanvelio;
 using Xunit;
 
 namespace Tests
@@ -24,9 +22,6 @@ namespace Tests
             return phone;
         }
 
-        static VanLogikDropItem Cached(int ormn) =>
-            (VanLogikDropItem)DataOps.FromXML(StaticVariables.cacheDirectory + "DropItems/" + ormn + ".xml", typeof(VanLogikDropItem));
-
         [Fact]
         public void DeliveredWithNameAndSignatureIsSentCachedAndGreen()
         {
@@ -40,8 +35,8 @@ namespace Tests
                 Assert.Contains("bg=#96ffb7", phone.Line("rl_lst_item", "row 0:"));
                 Assert.Matches("VanLogikUpdateDeliveryStatus drop 101 status 1 accepted-by 'Mia Green' sign [1-9][0-9]* bytes", phone.BackOffice.Log);
                 Assert.Contains("outbox: to orders@greengrocer.example | Order delivered | Order has been delivered.Invoice Number: INV-9001" + Environment.NewLine + "OrderNumber: ORD-101", phone.BackOffice.Log);
-                Assert.Equal(1, Cached(101).DeliveryStatus);
-                Assert.NotEmpty(Cached(101).SignImage);
+                Assert.Equal(1, Phone.Cached(101).DeliveryStatus);
+                Assert.NotEmpty(Phone.Cached(101).SignImage);
             }
         }
 
@@ -66,7 +61,7 @@ namespace Tests
                 phone.Do("tap activity_drpdetails_deliver", "tap activity_ordodrdetails_listview 0 txtReject", "pick activity_prompts_reason Refused Delivery", "tap activity_prompts_okay");
                 Assert.Contains(": ord_orderdetails", phone.Screen);
                 Assert.Contains("bg=#ffa0a0", phone.Line("rl_lst_item", "row 0:"));
-                var line = Cached(101).OrderLines[0];
+                var line = Phone.Cached(101).OrderLines[0];
                 Assert.Equal(new object[] { true, 6.0, 0.0, "Refused Delivery" }, new object[] { line.Rejected, line.RejectedQty, line.Qty, line.RejectedReason });
 
                 phone.Do("tap activity_ordodrdetails_listview 0 txtReject");
@@ -84,7 +79,7 @@ namespace Tests
 
                 phone.Do("button OK", "tap activity_prompts_partreject", "type 1 2", "button Part Reject");
                 Assert.Contains("txtQty  TextView  \"4\"", phone.Screen);
-                var line = Cached(101).OrderLines[0];
+                var line = Phone.Cached(101).OrderLines[0];
                 Assert.Equal(2.0, line.RejectedQty);
                 Assert.Equal("Not Available", line.RejectedReason);
             }
@@ -111,7 +106,7 @@ namespace Tests
                 Assert.Contains("image=bitmap 64x48", Photo("tap activity_drivernotes_right"));
 
                 phone.Do("tap activity_prompts_okay");
-                var images = Cached(101).OrderLines[0].RejectedImages;
+                var images = Phone.Cached(101).OrderLines[0].RejectedImages;
                 Assert.NotEmpty(images[0].Image);
                 Assert.NotEmpty(images[1].Image);
                 Assert.Null(images[2]);
@@ -127,8 +122,8 @@ namespace Tests
                     "tap activity_procurement_jobphoto", "photo " + Picture(), "tap activity_prompts_okay");
                 Assert.Contains("bg=#ffa0a0", phone.Line("rl_lst_item", "row 0:"));
                 Assert.Matches("VanLogikUpdateDeliveryStatus drop 101 status -1 accepted-by '' sign 0 bytes reason 'Unsafe To Deliver' notes 'Dog loose' proof [1-9][0-9]* bytes", phone.BackOffice.Log);
-                Assert.Equal(-1, Cached(101).DeliveryStatus);
-                Assert.True(Cached(101).InSync);
+                Assert.Equal(-1, Phone.Cached(101).DeliveryStatus);
+                Assert.True(Phone.Cached(101).InSync);
 
                 phone.Do("hold listview 0", "button Yes", "item listview 0", "tap activity_drpdetails_undeliverable");
                 Assert.Contains("selected=\"Not Available\"", phone.Line("activity_prompts_reason"));
@@ -147,7 +142,7 @@ namespace Tests
                 for (int i = 0; i < 11; i++) phone.Do("tap activity_procurement_jobphoto", "photo " + Picture());
                 phone.Do("type activity_drivernote_note Leave by the gate", "tap activity_drivernote_commit");
                 Assert.Contains(": ord_dropdetails", phone.Screen);
-                var drop = Cached(101);
+                var drop = Phone.Cached(101);
                 Assert.Equal("Leave by the gate", drop.SLDriverNote);
                 Assert.Equal(10, drop.EntranceImages.Length);
                 Assert.All(drop.EntranceImages, image => Assert.NotEmpty(image.Image));

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using WeldaVo;
+using WeldaVo.Lanvelio;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -93,6 +94,10 @@ namespace Tests
             int start = after == null ? 0 : Array.FindIndex(lines, l => l.Contains(after));
             return lines.Skip(start).FirstOrDefault(l => l.TrimStart().StartsWith(id + " ")) ?? "";
         }
+
+        /// <summary>The drop as the app cached it on the device.</summary>
+        public static VanLogikDropItem Cached(int ormn) =>
+            (VanLogikDropItem)DataOps.FromXML(StaticVariables.cacheDirectory + "DropItems/" + ormn + ".xml", typeof(VanLogikDropItem));
 
         public void Dispose() => BackOffice.Dispose();
     }
