@@ -16,16 +16,16 @@ namespace WeldaVo.DataAquisition
     {
         public static VanLogikDropItem[] GetDrops(int Driver)
         {
-            using (Service frsbckend = GetBackend())
-                return frsbckend.VanLogikGetDrops(Driver);
+            using (Service backend = GetBackend())
+                return backend.VanLogikGetDrops(Driver);
         }
         public static VanLogikDropItem[] GetDropsOnRoute(int RouteID, DateTime deliveryDate)
         {
             // Dates go to the service as "yyyy-MM-dd" text, so 5 March 2024 is sent as
             // "2024-03-05" and any time of day is dropped.
             string strDeliveryDate = deliveryDate.ToString("yyyy-MM-dd");
-            using (Service frsbckend = GetBackend())
-                return frsbckend.VanLogikGetDropsOnRoute(RouteID, strDeliveryDate);
+            using (Service backend = GetBackend())
+                return backend.VanLogikGetDropsOnRoute(RouteID, strDeliveryDate);
         }
         public static Boolean UpdateDeliveryStatus(VanLogikDropItem drop)
         {
@@ -33,24 +33,24 @@ namespace WeldaVo.DataAquisition
             // back to the caller.
             bool retValue;
             bool OutParm;
-            using (Service frsbckend = GetBackend())
-                frsbckend.VanLogikUpdateDeliveryStatus(drop, out retValue, out OutParm);
+            using (Service backend = GetBackend())
+                backend.VanLogikUpdateDeliveryStatus(drop, out retValue, out OutParm);
             return retValue;
         }
         public static Boolean UpdateDeliveryStatusOnly(VanLogikDropItem drop)
         {
             bool retValue;
             bool OutParm;
-            using (Service frsbckend = GetBackend())
-                frsbckend.VanLogikUpdateDeliveryStatusOnly(drop, out retValue, out OutParm);
+            using (Service backend = GetBackend())
+                backend.VanLogikUpdateDeliveryStatusOnly(drop, out retValue, out OutParm);
             return retValue;
         }
         public static Boolean SendMessage(VanLogikMessageItem message)
         {
             bool retValue;
             bool OutParm;
-            using (Service frsbckend = GetBackend())
-                frsbckend.VanLogikSendMessage(message, out retValue, out OutParm);
+            using (Service backend = GetBackend())
+                backend.VanLogikSendMessage(message, out retValue, out OutParm);
             return retValue;
         }
         public static VanLogikMessageItem[] GetNewMessages(VanLogikMessageItem[] OldMessages,int ORMN)
@@ -69,8 +69,8 @@ namespace WeldaVo.DataAquisition
             // gets the old messages back.
             try
             {
-                using (Service frsbckend = GetBackend())
-                    newmessages = frsbckend.GetNewMessages(dtMaxDate, true, ORMN, true);
+                using (Service backend = GetBackend())
+                    newmessages = backend.GetNewMessages(dtMaxDate, true, ORMN, true);
             }
             catch { }
             // Old messages always come first and in their original order; new ones are appended
@@ -96,30 +96,30 @@ namespace WeldaVo.DataAquisition
 
         public static VanLogikVanItem[] GetVans()
         {
-            using (Service frsbckend = GetBackend())
-                return frsbckend.VanLogikGetVans();
+            using (Service backend = GetBackend())
+                return backend.VanLogikGetVans();
         }
         public static void SubmitVehicleCheck(VanLogikVanCheckItem check)
         {
-            using (Service frsbckend = GetBackend())
-                frsbckend.SubmitVanCheck(check);
+            using (Service backend = GetBackend())
+                backend.SubmitVanCheck(check);
         }
         public static VanLogikRouteItem[] GetRoutes(Int32 Driver, DateTime deliveryDate)
         {
             string strDeliveryDate = deliveryDate.ToString("yyyy-MM-dd");
-            using (Service frsbckend = GetBackend())
-                return frsbckend.VanLogikGetRoutes(Driver, strDeliveryDate);
+            using (Service backend = GetBackend())
+                return backend.VanLogikGetRoutes(Driver, strDeliveryDate);
         }
         public static VanLogikRouteItem[] GetAllRoutesToDeliver(DateTime deliveryDate)
         {
             string strDeliveryDate = deliveryDate.ToString("yyyy-MM-dd");
-            using (Service frsbckend = GetBackend())
-                return frsbckend.VanLogikGetAllRoutesToDeliver(strDeliveryDate);
+            using (Service backend = GetBackend())
+                return backend.VanLogikGetAllRoutesToDeliver(strDeliveryDate);
         }
         public static VanLogikDriverItem[] GetDrivers()
         {
-            using (Service frsbckend = GetBackend())
-                return frsbckend.VanLogikGetDrivers();
+            using (Service backend = GetBackend())
+                return backend.VanLogikGetDrivers();
         }
         /// <summary>
         /// Unlike the other date calls, the delivery date is passed as a DateTime rather than
@@ -129,23 +129,23 @@ namespace WeldaVo.DataAquisition
         {
             bool retValue;
             bool OutParm;
-            using (Service frsbckend = GetBackend())
-                frsbckend.VanLogikUpdateRouteDetails(route, deliveryDate, out retValue, out OutParm);
+            using (Service backend = GetBackend())
+                backend.VanLogikUpdateRouteDetails(route, deliveryDate, out retValue, out OutParm);
             return retValue;
         }
 
         public static VanLogikDriverItem[] GetAssignedDriverToRoute(int deliveryAreaCode, DateTime deliveryDate)
         {
             string strdeliverydate = deliveryDate.ToString("yyyy-MM-dd");
-            using (Service frsbckend = GetBackend())
-                return frsbckend.VanLogikGetAssignedDriverToRoute(deliveryAreaCode, strdeliverydate);
+            using (Service backend = GetBackend())
+                return backend.VanLogikGetAssignedDriverToRoute(deliveryAreaCode, strdeliverydate);
         }
         public static Boolean GetDriverToRouteAssignedStatus(int DriverID, DateTime deliveryDate)
         {
             bool blnReturnValue;
             bool OutParm;
-            using (Service frsbckend = GetBackend())
-                frsbckend.VanLogikGetDriverToRouteAssignedStatus(DriverID, deliveryDate.ToString("yyyy-MM-dd"), out blnReturnValue, out OutParm);
+            using (Service backend = GetBackend())
+                backend.VanLogikGetDriverToRouteAssignedStatus(DriverID, deliveryDate.ToString("yyyy-MM-dd"), out blnReturnValue, out OutParm);
             return blnReturnValue;
         }
 
@@ -153,79 +153,79 @@ namespace WeldaVo.DataAquisition
         {
             bool blnReturnValue;
             bool OutParm;
-            using (Service frsbckend = GetBackend())
-                frsbckend.VanLogikUpdateRouteCommitStatus(DriverID, deliveryDate.ToString("yyyy-MM-dd"), out blnReturnValue, out OutParm);
+            using (Service backend = GetBackend())
+                backend.VanLogikUpdateRouteCommitStatus(DriverID, deliveryDate.ToString("yyyy-MM-dd"), out blnReturnValue, out OutParm);
             return blnReturnValue;
         }
         public static Boolean SendMail(string strTo, string strCC, string strSubject, string strAttachment, string strEmailBody)
         {
             bool blnReturnValue;
             bool OutParm;
-            using (Service frsbckend = GetBackend())
-                frsbckend.VanLogikSendMail(strTo, strCC, strSubject, strAttachment, strEmailBody, out blnReturnValue, out OutParm);
+            using (Service backend = GetBackend())
+                backend.VanLogikSendMail(strTo, strCC, strSubject, strAttachment, strEmailBody, out blnReturnValue, out OutParm);
             return blnReturnValue;
         }
         public static Boolean IsAllordersMarkedForDelivery(int DriverID, System.DateTime deliveryDate)
         {
             bool blnReturnValue;
             bool OutParm;
-            using (Service frsbckend = GetBackend())
-                frsbckend.VanLogikIsAllordersMarkedForDelivery(DriverID, deliveryDate.ToString("yyyy-MM-dd"), out blnReturnValue, out OutParm);
+            using (Service backend = GetBackend())
+                backend.VanLogikIsAllordersMarkedForDelivery(DriverID, deliveryDate.ToString("yyyy-MM-dd"), out blnReturnValue, out OutParm);
             return blnReturnValue;
         }
 
         public static VanLogikVehicleCheckList[] GetVanLogikVehicleCheckList(int vehicleCheckInType, int vehicleType)
         {
-            using (Service frsbckend = GetBackend())
-                return frsbckend.GetVanLogikVehicleCheckList(vehicleCheckInType, vehicleType);
+            using (Service backend = GetBackend())
+                return backend.GetVanLogikVehicleCheckList(vehicleCheckInType, vehicleType);
         }
         public static Boolean InsertVehicleCheckDetails(SubmitVehicleCheckRequest submitVehicleCheckRequest)
         {
             bool blnReturnValue;
             bool OutParm;
-            using (Service frsbckend = GetBackend())
-                frsbckend.InsertVehicleCheckDetails(submitVehicleCheckRequest, out blnReturnValue, out OutParm);
+            using (Service backend = GetBackend())
+                backend.InsertVehicleCheckDetails(submitVehicleCheckRequest, out blnReturnValue, out OutParm);
             return blnReturnValue;
         }
         public static Boolean SendOutForDeliveryEmail(EmailMessageDetails emailMessageDetails)
         {
             bool blnReturnValue;
             bool OutParm;
-            using (Service frsbckend = GetBackend())
-                frsbckend.SendOutForDeliveryEmail(emailMessageDetails, out blnReturnValue, out OutParm);
+            using (Service backend = GetBackend())
+                backend.SendOutForDeliveryEmail(emailMessageDetails, out blnReturnValue, out OutParm);
             return blnReturnValue;
         }
         public static Int32 GetOutForDeliveryType()
         {
             // The result is read inside the using block, before the client is disposed.
-            using (Service frsbckend = GetBackend()) {
+            using (Service backend = GetBackend()) {
                 int result;
                 bool OutParm;
-                frsbckend.GetOutForDeliveryType(out result, out OutParm);
+                backend.GetOutForDeliveryType(out result, out OutParm);
                 return result;
             }
         }
         public static VanLogikEmailSettings GetOutForDeliverySetting()
         {
-            using (Service frsbckend = GetBackend())
-                return frsbckend.GetOutForDeliverySetting();
+            using (Service backend = GetBackend())
+                return backend.GetOutForDeliverySetting();
         }
         public static void UpdateDriverAppversion(int UserID, string Appversion)
         {
             // Always reports the version as changed; the service's result flags are ignored and
             // nothing is returned.
             bool appversionChange = true;
-            using (Service frsbckend = GetBackend())
+            using (Service backend = GetBackend())
             {
                 bool returnValue;
                 bool OutParm;
-                frsbckend.UpdateDriverAppVersion(UserID, appversionChange, Appversion, out returnValue, out OutParm);
+                backend.UpdateDriverAppVersion(UserID, appversionChange, Appversion, out returnValue, out OutParm);
             }
         }
         public static String GetNewVersion()
         {
-            using (Service frsbckend = GetBackend())
-                return frsbckend.VanLogikGetNewVersion();
+            using (Service backend = GetBackend())
+                return backend.VanLogikGetNewVersion();
         }
     }
 }
