@@ -12,7 +12,8 @@ namespace VanLogik_POD
 {
 
     /// <summary>
-    /// Lists a run's drops, coloured by DeliveryStatus: 0 is white, 1 is green and -1 is red.
+    /// Lists a run's drops, coloured by DeliveryStatus: Available is white, Delivered is green and
+    /// Failed is red.
     /// </summary>
     public class DropOrderListAdapter : BaseAdapter<VanLogikDropItem>
     {
@@ -86,32 +87,30 @@ namespace VanLogik_POD
             {
                 ORReference = item.ORReference.ToString();
             }
-            var fromTime = item.SLDeliveryTime;
             // "hh:mm tt" is the 12-hour clock with a designator, so 14:30 shows as "02:30 PM".
             deliveryFrom = item.SLDeliveryTime.ToString("hh:mm tt");
-            var toTime = item.SLDeliveryTimeTo;
             deliveryTo = item.SLDeliveryTimeTo.ToString("hh:mm tt");
             view.FindViewById<TextView>(Resource.Id.txtInvoice).Text = "Invoice Number: \r\n"+invoice+ 
                 "\r\n\r\nOrderNumber: \r\n" + ORReference + 
                 "\r\n\r\nDelivery Window: \r\n" + deliveryFrom+ 
                 " \r\n"+ deliveryTo;
 
-            // Only status 0 can show the out-for-delivery button, and only when the setting allows
-            // sending the ETA by button. Statuses 1 and -1 always hide it.
+            // Only an available drop can show the out-for-delivery button, and only when the setting
+            // allows sending the ETA by button. Delivered and failed drops always hide it.
             switch (item.DeliveryStatus)
             {
-            case 0:
+            case (int)VanLogikDropItem.DeliveryStatusLookup.Available:
                     view.FindViewById<RelativeLayout>(Resource.Id.rl_lst_item).SetBackgroundColor(Color.ParseColor("#ffffff"));
                     if(StaticVariables.OutForDeliverySetting != null && StaticVariables.OutForDeliverySetting.IsSendETAViaButton)
                     {
                         btnMarkAsOutForDelivery.Visibility = ViewStates.Visible;
                     }
                 break;
-            case 1:
+            case (int)VanLogikDropItem.DeliveryStatusLookup.Delivered:
                     view.FindViewById<RelativeLayout>(Resource.Id.rl_lst_item).SetBackgroundColor(Color.ParseColor("#96ffb7"));
                     btnMarkAsOutForDelivery.Visibility = ViewStates.Gone;
                 break;
-            case -1:
+            case (int)VanLogikDropItem.DeliveryStatusLookup.Failed:
                     view.FindViewById<RelativeLayout>(Resource.Id.rl_lst_item).SetBackgroundColor(Color.ParseColor("#ffa0a0"));
                     btnMarkAsOutForDelivery.Visibility = ViewStates.Gone;
                 break;

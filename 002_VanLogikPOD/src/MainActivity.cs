@@ -197,8 +197,7 @@ namespace VanLogik_POD
 
             try
             {
-                Lanvelio.VanLogikDriverItem[] driver = WeldaVo.DataAquisition.VanLogik.GetDrivers();
-                DriverItems = driver;
+                DriverItems = WeldaVo.DataAquisition.VanLogik.GetDrivers();
                 if (DriverItems != null)
                 {
 
@@ -345,7 +344,7 @@ namespace VanLogik_POD
                 install.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);
                 install.AddFlags(Android.Content.ActivityFlags.NewTask);
                 install.SetDataAndType(uri, "application/vnd.android.package-archive");
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 26)
+                if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.O)
                 {
                     var allowed = PackageManager.CanRequestPackageInstalls();
                     if (allowed)
@@ -599,7 +598,7 @@ namespace VanLogik_POD
             };
         }
         #endregion
-        #region RouteListScreentFunctions
+        #region RouteListScreenFunctions
         private void LoadDropListScreen(int RouteID, DateTime deliveryDate)
         {
             SetContentView(Resource.Layout.ord_orderlist);
@@ -632,7 +631,6 @@ namespace VanLogik_POD
                        DropItems[Focused].InSync = false;
                        DropItems[Focused].FailedReason = "";
                        DropItems[Focused].FailedNotes = "";
-                       DropItems[Focused].FailedReason = "";
                        DropItems[Focused].ProofImage = new byte[0];
                        DropItems[Focused].DeliveryAcceptedBy = "";
                        WeldaVo.DataAquisition.VanLogik.UpdateDeliveryStatusOnly(DropItems[Focused]);
@@ -666,7 +664,6 @@ namespace VanLogik_POD
 
         private void LoadRouteListScreen(DateTime deliveryDate)
         {
-            bool updateSuccessful = false;
             SetContentView(Resource.Layout.ord_routelist);
             LoadLogo();
 
@@ -737,7 +734,7 @@ namespace VanLogik_POD
                                 RouteItems[Focused].IsAssigned = true;
                                 RouteItems[Focused].InSync = false;
                                 lv.Adapter = new RouteListAdapter(this, RouteItems);
-                                updateSuccessful = WeldaVo.DataAquisition.VanLogik.UpdateRouteDetails(RouteItems[Focused], deliveryDate);
+                                WeldaVo.DataAquisition.VanLogik.UpdateRouteDetails(RouteItems[Focused], deliveryDate);
                             });
                             dialog.SetButton2("CANCEL", (c, ev) =>
                             {
@@ -789,7 +786,7 @@ namespace VanLogik_POD
                                     RouteItems[Focused].DriverID = RouteItems[Focused].AssignedDriverID;
                                     RouteItems[Focused].AssignedDriverID = WeldaVo.StaticVariables.UserID;
                                     lv.Adapter = new RouteListAdapter(this, RouteItems);
-                                    updateSuccessful = WeldaVo.DataAquisition.VanLogik.UpdateRouteDetails(RouteItems[Focused], deliveryDate);
+                                    WeldaVo.DataAquisition.VanLogik.UpdateRouteDetails(RouteItems[Focused], deliveryDate);
                                 }
                                 else
                                 {
@@ -831,9 +828,9 @@ namespace VanLogik_POD
             {
                 LoadMenuScreen();
             };
-            var isDeliveryDateToday = WeldaVo.DataAquisition.VanLogik.IsAllordersMarkedForDelivery(WeldaVo.StaticVariables.UserID, WeldaVo.StaticVariables.DeliveryDate);
+            var isAllOrdersMarkedForDelivery = WeldaVo.DataAquisition.VanLogik.IsAllordersMarkedForDelivery(WeldaVo.StaticVariables.UserID, WeldaVo.StaticVariables.DeliveryDate);
             Button continueButton = FindViewById<Button>(Resource.Id.btn_continue);
-            if (isDeliveryDateToday)
+            if (isAllOrdersMarkedForDelivery)
             {
                 continueButton.Visibility = ViewStates.Visible;
             }
@@ -841,7 +838,7 @@ namespace VanLogik_POD
             {
                 continueButton.Visibility = ViewStates.Invisible;
             }
-            continueButton.Click += (sendee, args) =>
+            continueButton.Click += (sender, args) =>
             {
                 LoadMenuScreen();
             };
@@ -865,12 +862,12 @@ namespace VanLogik_POD
 
             // Setup add message here
             EditText Messageinput = FindViewById<EditText>(Resource.Id.activity_ordmsglist_messageinput);
-            if (DropItems[Focused].DeliveryStatus != 0) { Messageinput.Visibility = ViewStates.Invisible; }
+            if (DropItems[Focused].DeliveryStatus != (int)Lanvelio.VanLogikDropItem.DeliveryStatusLookup.Available) { Messageinput.Visibility = ViewStates.Invisible; }
 
 
             // Setup Send Message button handler here
             Button SendMessage = FindViewById<Button>(Resource.Id.activity_ordmsglist_sendmessage);
-            if (DropItems[Focused].DeliveryStatus != 0) { SendMessage.Visibility = ViewStates.Invisible; }
+            if (DropItems[Focused].DeliveryStatus != (int)Lanvelio.VanLogikDropItem.DeliveryStatusLookup.Available) { SendMessage.Visibility = ViewStates.Invisible; }
             SendMessage.Click += (c, e) =>
             {
                 Lanvelio.VanLogikMessageItem Item = new Lanvelio.VanLogikMessageItem();
@@ -949,7 +946,7 @@ namespace VanLogik_POD
             details.Text = "Invoice Number: \r\n" + Invnumber + "\r\n\r\nOrderNumber: \r\n" + Ordnumber;
 
             details = FindViewById<TextView>(Resource.Id.fbn_tap2call);
-            if (DropItems[Focused].DeliveryStatus != 0) { details.Enabled = false; }
+            if (DropItems[Focused].DeliveryStatus != (int)Lanvelio.VanLogikDropItem.DeliveryStatusLookup.Available) { details.Enabled = false; }
             details.Click += (c, e) =>
             {
                 global::Android.Net.Uri number = global::Android.Net.Uri.Parse("tel:" + DropItems[Focused].SLDeliveryTelephone);
@@ -961,7 +958,7 @@ namespace VanLogik_POD
             details.Text = "Delivery Window: \r\n" + fromTime + "\r\n" + toTime;
 
             details = FindViewById<TextView>(Resource.Id.fbn_tap2map);
-            if (DropItems[Focused].DeliveryStatus != 0) { details.Enabled = false; }
+            if (DropItems[Focused].DeliveryStatus != (int)Lanvelio.VanLogikDropItem.DeliveryStatusLookup.Available) { details.Enabled = false; }
             details.Click += (c, e) =>
             {
                 global::Android.Net.Uri gmmIntentUri = global::Android.Net.Uri.Parse("geo:0,0?q=" + DropItems[Focused].SLDeliveryAddress.ToString().Replace(" ", "+"));
@@ -1002,7 +999,7 @@ namespace VanLogik_POD
             };
 
             details = FindViewById<TextView>(Resource.Id.activity_drpdetails_deliver);
-            if (DropItems[Focused].DeliveryStatus != 0) { details.Visibility = ViewStates.Invisible; }
+            if (DropItems[Focused].DeliveryStatus != (int)Lanvelio.VanLogikDropItem.DeliveryStatusLookup.Available) { details.Visibility = ViewStates.Invisible; }
             details.Click += (c, e) =>
             {
                 LoadOrderDetailsScreen();
@@ -1015,7 +1012,7 @@ namespace VanLogik_POD
             };
 
             details = FindViewById<TextView>(Resource.Id.activity_drpdetails_undeliverable);
-            if (DropItems[Focused].DeliveryStatus != 0) { details.Visibility = ViewStates.Invisible; }
+            if (DropItems[Focused].DeliveryStatus != (int)Lanvelio.VanLogikDropItem.DeliveryStatusLookup.Available) { details.Visibility = ViewStates.Invisible; }
             details.Click += (c, e) =>
             {
                 LoadUnableToDeliverScreen();
@@ -1043,12 +1040,12 @@ namespace VanLogik_POD
 
             //Setup list control and populate
             ListView lv = FindViewById<ListView>(Resource.Id.activity_ordodrdetails_listview);
-            OrderItemListAdapter oomAdapa = new OrderItemListAdapter(this, DropItems[Focused].OrderLines);
-            lv.Adapter = oomAdapa;
-            oomAdapa.RejectClick += (pos) =>
+            OrderItemListAdapter orderItemAdapter = new OrderItemListAdapter(this, DropItems[Focused].OrderLines);
+            lv.Adapter = orderItemAdapter;
+            orderItemAdapter.RejectClick += (pos) =>
             {
                 FocusedLine = pos;
-                if (!(DropItems[Focused].OrderLines[(int)FocusedLine].Rejected))
+                if (!(DropItems[Focused].OrderLines[FocusedLine].Rejected))
                 {
                     LoadRejectGoodsScreen();
                 }
@@ -1081,7 +1078,7 @@ namespace VanLogik_POD
 
                 string Invnumber = string.Empty;
                 string Ordnumber = string.Empty;
-                string comiit = string.Empty;
+                string orderNumbers = string.Empty;
                 string sendEmail = string.Empty;
                 if (DropItems[Focused].STInvoiceNum != null)
                 {
@@ -1092,9 +1089,9 @@ namespace VanLogik_POD
                     Ordnumber = DropItems[Focused].ORReference.ToString();
                 }
 
-                comiit = "Invoice Number: " + Invnumber + "    OrderNumber: " + Ordnumber;
+                orderNumbers = "Invoice Number: " + Invnumber + "    OrderNumber: " + Ordnumber;
                 sendEmail = "Order has been delivered.Invoice Number: " + Invnumber + System.Environment.NewLine + "OrderNumber: " + Ordnumber;
-                FindViewById<TextView>(Resource.Id.activity_orderdel_ordernumber_label).Text = comiit;
+                FindViewById<TextView>(Resource.Id.activity_orderdel_ordernumber_label).Text = orderNumbers;
 
                 Button DefaultCommit = FindViewById<Button>(Resource.Id.activity_orderdel_Complete);
                 DefaultCommit.Click += (clicksender, cs) =>
@@ -1138,7 +1135,7 @@ namespace VanLogik_POD
                     SendEmail(sendEmail, DropItems[Focused].ContactEmailAddress);
 
 
-                    if (WeldaVo.StaticVariables.OutForDeliverySetting != null && WeldaVo.StaticVariables.OutForDeliverySetting.IsSendETAViaDelivery && DropItems.Length > Focused + 1 && DropItems[Focused + 1].DeliveryStatus == 0)
+                    if (WeldaVo.StaticVariables.OutForDeliverySetting != null && WeldaVo.StaticVariables.OutForDeliverySetting.IsSendETAViaDelivery && DropItems.Length > Focused + 1 && DropItems[Focused + 1].DeliveryStatus == (int)Lanvelio.VanLogikDropItem.DeliveryStatusLookup.Available)
                     {
                         var nextItem = DropItems[Focused + 1];
                         if (OutForDelivery.CheckIfLocationEnable(this))
@@ -1176,10 +1173,9 @@ namespace VanLogik_POD
             string cc = string.Empty;
             string subject = "Order delivered";
             string attachments = string.Empty;
-            var sendEmailOutcome = false;
             try
             {
-                sendEmailOutcome = WeldaVo.DataAquisition.VanLogik.SendMail(strTo, cc, subject, attachments, strEmailBody);
+                WeldaVo.DataAquisition.VanLogik.SendMail(strTo, cc, subject, attachments, strEmailBody);
                 
             }
             catch (Exception)
@@ -1299,7 +1295,7 @@ namespace VanLogik_POD
             Note.Text = DropItems[Focused].SLDriverNote;
 
 
-            if (DropItems[Focused].DeliveryStatus != 0)
+            if (DropItems[Focused].DeliveryStatus != (int)Lanvelio.VanLogikDropItem.DeliveryStatusLookup.Available)
             {
                 Note.Enabled = false;
                 imv.Enabled = false;
@@ -1384,7 +1380,7 @@ namespace VanLogik_POD
 
 
             Button DefaultCommit = FindViewById<Button>(Resource.Id.activity_drivernote_commit);
-            if (DropItems[Focused].DeliveryStatus != 0) { DefaultCommit.Visibility = ViewStates.Invisible; }
+            if (DropItems[Focused].DeliveryStatus != (int)Lanvelio.VanLogikDropItem.DeliveryStatusLookup.Available) { DefaultCommit.Visibility = ViewStates.Invisible; }
             DefaultCommit.Click += (c, e) =>
             {
                 if (FindViewById<TextView>(Resource.Id.activity_drivernote_note).Text.Trim().Length <= 0)
@@ -1410,7 +1406,7 @@ namespace VanLogik_POD
 
             //Actionbar button event handlers
             Button Cancel = FindViewById<Button>(Resource.Id.activity_drivernote_cancel);
-            if (DropItems[Focused].DeliveryStatus != 0) { Cancel.Visibility = ViewStates.Invisible; }
+            if (DropItems[Focused].DeliveryStatus != (int)Lanvelio.VanLogikDropItem.DeliveryStatusLookup.Available) { Cancel.Visibility = ViewStates.Invisible; }
             Cancel.Click += (c, e) =>
             {
                 LoadDropDetails();
@@ -1428,9 +1424,9 @@ namespace VanLogik_POD
         {
             TakenPhoto = null;
             WeldaVo.StaticVariables.ActiveImageIndex = 0;
-            if (DropItems[Focused].OrderLines[(int)FocusedLine].RejectedImages.Length == 0)
+            if (DropItems[Focused].OrderLines[FocusedLine].RejectedImages.Length == 0)
             {
-                DropItems[Focused].OrderLines[(int)FocusedLine].RejectedImages = new Lanvelio.VanLogikDropItemLineImage[10];
+                DropItems[Focused].OrderLines[FocusedLine].RejectedImages = new Lanvelio.VanLogikDropItemLineImage[10];
             }
 
             SetContentView(Resource.Layout.ord_rejectgoods);
@@ -1445,20 +1441,20 @@ namespace VanLogik_POD
             UpdateDateDisplay();
 
             TextView details = FindViewById<TextView>(Resource.Id.activity_rejectgoods_product);
-            details.Text = "Product: " + DropItems[Focused].OrderLines[(int)FocusedLine].Product;
+            details.Text = "Product: " + DropItems[Focused].OrderLines[FocusedLine].Product;
 
             details = FindViewById<TextView>(Resource.Id.activity_rejectgoods_qty);
-            details.Text = "Order Qty: " + DropItems[Focused].OrderLines[(int)FocusedLine].Qty.ToString();
+            details.Text = "Order Qty: " + DropItems[Focused].OrderLines[FocusedLine].Qty.ToString();
 
             ImageView imv = this.FindViewById<ImageView>(Resource.Id.activity_procurement_jobphoto);
             imv.Click += (object sender, System.EventArgs e) =>
             {
                 for (int index = 1; index <= 10; index++)
                 {
-                    if (!System.IO.File.Exists(WeldaVo.StaticVariables.cacheDirectory + @"RejectGoodsDir/" + DropItems[Focused].ORMN.ToString() + "_" + DropItems[Focused].OrderLines[(int)FocusedLine].ODMN.ToString() + index.ToString() + ".jpg"))
+                    if (!System.IO.File.Exists(WeldaVo.StaticVariables.cacheDirectory + @"RejectGoodsDir/" + DropItems[Focused].ORMN.ToString() + "_" + DropItems[Focused].OrderLines[FocusedLine].ODMN.ToString() + index.ToString() + ".jpg"))
                     {
                         WeldaVo.StaticVariables.ActiveImageIndex = index - 1;
-                        photoName = WeldaVo.StaticVariables.cacheDirectory + @"RejectGoodsDir/" + DropItems[Focused].ORMN.ToString() + "_" + DropItems[Focused].OrderLines[(int)FocusedLine].ODMN.ToString() + index.ToString() + ".jpg";
+                        photoName = WeldaVo.StaticVariables.cacheDirectory + @"RejectGoodsDir/" + DropItems[Focused].ORMN.ToString() + "_" + DropItems[Focused].OrderLines[FocusedLine].ODMN.ToString() + index.ToString() + ".jpg";
                         break;
                     }
                 }
@@ -1570,11 +1566,11 @@ namespace VanLogik_POD
                 {
                     if (outputVal != string.Empty && Convert.ToDouble(outputVal) > 0)
                     {
-                        if (Convert.ToDouble(outputVal) > Convert.ToDouble(DropItems[Focused].OrderLines[FocusedLine].Qty))
+                        if (Convert.ToDouble(outputVal) > DropItems[Focused].OrderLines[FocusedLine].Qty)
                         {
                             AlertDialog.Builder builder1 = new AlertDialog.Builder(this);
                             AlertDialog dialog = builder1.Create();
-                            dialog.SetMessage("Reject quantity should be less or equal than total quantity(" + Convert.ToDouble(DropItems[Focused].OrderLines[FocusedLine].Qty).ToString() + ").");
+                            dialog.SetMessage("Reject quantity should be less or equal than total quantity(" + DropItems[Focused].OrderLines[FocusedLine].Qty.ToString() + ").");
                             dialog.SetButton("OK", (x, ev) => { });
                             dialog.Show();
                         }
@@ -1587,7 +1583,7 @@ namespace VanLogik_POD
                             if (TakenPhoto != null)
                             {
                                 MemoryStream stream1 = new MemoryStream();
-                                bool t = TakenPhoto.Compress(Bitmap.CompressFormat.Jpeg, 30, stream1);
+                                TakenPhoto.Compress(Bitmap.CompressFormat.Jpeg, 30, stream1);
                             }
                             DropItems[Focused].OrderLines[FocusedLine].InSync = false;
                             DropItems[Focused].InSync = false;
@@ -1644,8 +1640,7 @@ namespace VanLogik_POD
             TextView DisplayUserName = FindViewById<TextView>(Resource.Id.textView_mainmenu_LoggedInAsLabel);
             if (DisplayUserName != null && !string.IsNullOrWhiteSpace(WeldaVo.StaticVariables.User) && WeldaVo.StaticVariables.UserID > 0)
             {
-                string text1 = LoggedInInfoTemplate.Replace("@Name", WeldaVo.StaticVariables.User).Replace("@ID", WeldaVo.StaticVariables.UserID.ToString());
-                DisplayUserName.SetText(text1, TextView.BufferType.Normal);
+                DisplayUserName.SetText(LoggedInInfoTemplate.Replace("@Name", WeldaVo.StaticVariables.User).Replace("@ID", WeldaVo.StaticVariables.UserID.ToString()), TextView.BufferType.Normal);
             }
         }
 
@@ -1889,16 +1884,14 @@ namespace VanLogik_POD
         {
             try
             {
-                Lanvelio.VanLogikRouteItem[] Routes;
                 if (WeldaVo.StaticVariables.ShowAllRoutes)
                 {
-                    Routes = WeldaVo.DataAquisition.VanLogik.GetAllRoutesToDeliver(deliveryDate);
+                    RouteItems = WeldaVo.DataAquisition.VanLogik.GetAllRoutesToDeliver(deliveryDate);
                 }
                 else
                 {
-                    Routes = WeldaVo.DataAquisition.VanLogik.GetRoutes(WeldaVo.StaticVariables.UserID, deliveryDate);
+                    RouteItems = WeldaVo.DataAquisition.VanLogik.GetRoutes(WeldaVo.StaticVariables.UserID, deliveryDate);
                 }
-                RouteItems = Routes;
             }
             catch (Exception Ex)
             {
@@ -1939,12 +1932,12 @@ namespace VanLogik_POD
             }
         }
         #endregion
-        #region OverridedFunctions
+        #region OverriddenFunctions
         public override void OnBackPressed()
         {
             try
             {
-                TextView tv = (TextView)FindViewById<TextView>(Resource.Id.textView_header_back);
+                TextView tv = FindViewById<TextView>(Resource.Id.textView_header_back);
                 tv.PerformClick();
             }
             catch
@@ -2050,7 +2043,7 @@ namespace VanLogik_POD
             }
         }
         #endregion
-        #region OverridedAbstractImpletemntationFunctions
+        #region OverriddenAbstractImplementationFunctions
 
         public void OnProviderDisabled(string provider)
         {

@@ -17,7 +17,7 @@ namespace VanLogik_POD
         VanLogikDropItemLine[] items;
         Activity context;
         MainActivity mainActivity;
-        VanLogikDropItemLine[] dropItems;
+        VanLogikDropItemLine[] orderLines;
 
         public delegate void RejectClicked(int pos);
         public event RejectClicked RejectClick;
@@ -28,12 +28,12 @@ namespace VanLogik_POD
             this.items = items;
         }
 
-        public OrderItemListAdapter(MainActivity mainActivity, VanLogikDropItemLine[] dropItems) : base()
+        public OrderItemListAdapter(MainActivity mainActivity, VanLogikDropItemLine[] orderLines) : base()
         {
             this.mainActivity = mainActivity;
-            this.dropItems = dropItems;
+            this.orderLines = orderLines;
             context = mainActivity;
-            items = dropItems;
+            items = orderLines;
         }
 
         public override long GetItemId(int position)

@@ -17,7 +17,7 @@ namespace VanLogik_POD
         VanLogikRouteItem[] items;
         Activity context;
         MainActivity mainActivity;
-        VanLogikRouteItem[] dropItems;
+        VanLogikRouteItem[] routeItems;
         public RouteListAdapter(Activity context, VanLogikRouteItem[] items)
         {
             this.context = context;
@@ -28,12 +28,12 @@ namespace VanLogik_POD
         /// Only this constructor sets mainActivity. Both constructors need a non-null array,
         /// because Count reads its Length.
         /// </summary>
-        public RouteListAdapter(MainActivity mainActivity, VanLogikRouteItem[] dropItems) : base()
+        public RouteListAdapter(MainActivity mainActivity, VanLogikRouteItem[] routeItems) : base()
         {
             this.mainActivity = mainActivity;
-            this.dropItems = dropItems;
+            this.routeItems = routeItems;
             context = mainActivity;
-            items = dropItems;
+            items = routeItems;
         }
 
         public override long GetItemId(int position)

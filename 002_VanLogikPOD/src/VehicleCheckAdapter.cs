@@ -258,18 +258,18 @@ namespace VanLogik_POD
         public override View GetChildView(int groupPosition, int childPosition, bool isLastChild, View convertView, ViewGroup parent)
         {
             var categoryHeader = _listDataChild[groupPosition];
-            var VechicleCheckin = categoryHeader.Childs[childPosition];
+            var checkItem = categoryHeader.Childs[childPosition];
             // A result links to its check when VCD_VCLMN equals VCLMN. The first match wins.
-            var values = categoryHeader.Values.Where(x => x.VCD_VCLMN == VechicleCheckin.VCLMN).FirstOrDefault();
-            if (VechicleCheckin.InputType == (int)VanLogikVehicleCheckList.InputTypes.Boolean) 
+            var result = categoryHeader.Values.Where(x => x.VCD_VCLMN == checkItem.VCLMN).FirstOrDefault();
+            if (checkItem.InputType == (int)VanLogikVehicleCheckList.InputTypes.Boolean) 
             {
                 convertView = _context.LayoutInflater.Inflate(Resource.Layout.LST_VehicleCheck, null);
                 var Pass = convertView.FindViewById<RadioButton>(Resource.Id.rbPass);
                 var Fail = convertView.FindViewById<RadioButton>(Resource.Id.rbFail);
                 var reason = convertView.FindViewById<EditText>(Resource.Id.txtReason);
-                if (values != null)
+                if (result != null)
                 {
-                    reason.Text = values.VCD_ChekDescriptionNotes;
+                    reason.Text = result.VCD_ChekDescriptionNotes;
                 }
                 else
                 {
@@ -277,15 +277,15 @@ namespace VanLogik_POD
                     // default is recorded even if the driver never touches it. Convert.ToBoolean
                     // accepts true or false in any letter case and throws FormatException for any
                     // other text.
-                    if (VechicleCheckin.IsRequired &&
-                        !string.IsNullOrWhiteSpace(VechicleCheckin.DefaultValue))
+                    if (checkItem.IsRequired &&
+                        !string.IsNullOrWhiteSpace(checkItem.DefaultValue))
                     {
-                        values = new VanLogikCheckResultItem
+                        result = new VanLogikCheckResultItem
                         {
-                            VCD_VCLMN = VechicleCheckin.VCLMN,
-                            VCD_YN = Convert.ToBoolean(VechicleCheckin.DefaultValue)
+                            VCD_VCLMN = checkItem.VCLMN,
+                            VCD_YN = Convert.ToBoolean(checkItem.DefaultValue)
                         };
-                        categoryHeader.Values.Add(values);
+                        categoryHeader.Values.Add(result);
                     }
                 }
 
@@ -293,27 +293,27 @@ namespace VanLogik_POD
                 // leave no entry in Values.
                 reason.TextChanged += (c, e) =>
                 {
-                    if (values == null)
+                    if (result == null)
                     {
-                        values = new VanLogikCheckResultItem
+                        result = new VanLogikCheckResultItem
                         {
-                            VCD_VCLMN = VechicleCheckin.VCLMN,
+                            VCD_VCLMN = checkItem.VCLMN,
                         };
-                        categoryHeader.Values.Add(values);
+                        categoryHeader.Values.Add(result);
                     }
-                    values.VCD_ChekDescriptionNotes = reason.Text;
+                    result.VCD_ChekDescriptionNotes = reason.Text;
                 };
                 // The radio state is restored before the CheckedChange handler is attached, so
                 // restoring it does not write back into the result. When neither comparison holds,
                 // both buttons stay unchecked.
-                if (values != null)
+                if (result != null)
                 {
-                    if (values.VCD_YN == true)
+                    if (result.VCD_YN == true)
                     {
                         reason.SetMinimumHeight(0);
                         Pass.Checked = true;
                     }
-                    else if (values.VCD_YN == false)
+                    else if (result.VCD_YN == false)
                     {
                         reason.SetMinimumHeight(250);
                         Fail.Checked = true;
@@ -323,27 +323,27 @@ namespace VanLogik_POD
 
                 convertView.FindViewById<RadioGroup>(Resource.Id.rdgOutcome).CheckedChange += delegate (object c, RadioGroup.CheckedChangeEventArgs e)
                 {
-                    if (values == null)
+                    if (result == null)
                     {
-                        values = new VanLogikCheckResultItem
+                        result = new VanLogikCheckResultItem
                         {
-                            VCD_VCLMN = VechicleCheckin.VCLMN,
+                            VCD_VCLMN = checkItem.VCLMN,
                         };
-                        categoryHeader.Values.Add(values);
+                        categoryHeader.Values.Add(result);
                     }
                     if (Pass.Checked)
                     {
                         reason.SetMinimumHeight(0);
-                        values.VCD_YN = true;
+                        result.VCD_YN = true;
                     }
                     else
                     {
                         reason.SetMinimumHeight(250);
-                        values.VCD_YN = false;
+                        result.VCD_YN = false;
                     }
                 };
             }
-            else if (VechicleCheckin.InputType == (int)VanLogikVehicleCheckList.InputTypes.String)
+            else if (checkItem.InputType == (int)VanLogikVehicleCheckList.InputTypes.String)
             {
                 convertView = _context.LayoutInflater.Inflate(Resource.Layout.LST_VehicleCheckValues, null);
                 var reason = (EditText)convertView.FindViewById(Resource.Id.txtReason);
@@ -351,44 +351,44 @@ namespace VanLogik_POD
                 // text re-runs it with the same value.
                 reason.TextChanged += (sender, e) =>
                 {
-                    if (values == null)
+                    if (result == null)
                     {
-                        values = new VanLogikCheckResultItem
+                        result = new VanLogikCheckResultItem
                         {
-                            VCD_VCLMN = VechicleCheckin.VCLMN,
+                            VCD_VCLMN = checkItem.VCLMN,
                         };
-                        categoryHeader.Values.Add(values);
+                        categoryHeader.Values.Add(result);
                     }
-                    values.VCD_Value = e.Text.ToString();
+                    result.VCD_Value = e.Text.ToString();
                     // Clearing the field removes the result entirely. The next keystroke creates a
                     // new one.
-                    if (string.IsNullOrWhiteSpace(values.VCD_Value))
+                    if (string.IsNullOrWhiteSpace(result.VCD_Value))
                     {
-                        categoryHeader.Values.Remove(values);
-                        values = null;
+                        categoryHeader.Values.Remove(result);
+                        result = null;
                     }
                 };
-                if (values != null)
-                    reason.Text = values.VCD_Value;
+                if (result != null)
+                    reason.Text = result.VCD_Value;
                 else
                 {
-                    if (VechicleCheckin.IsRequired &&
-                        !string.IsNullOrWhiteSpace(VechicleCheckin.DefaultValue))
+                    if (checkItem.IsRequired &&
+                        !string.IsNullOrWhiteSpace(checkItem.DefaultValue))
                     {
-                        values = new VanLogikCheckResultItem
+                        result = new VanLogikCheckResultItem
                         {
-                            VCD_VCLMN = VechicleCheckin.VCLMN,
-                            VCD_Value = VechicleCheckin.DefaultValue,
+                            VCD_VCLMN = checkItem.VCLMN,
+                            VCD_Value = checkItem.DefaultValue,
                         };
-                        categoryHeader.Values.Add(values);
-                        reason.Text = values.VCD_Value;
+                        categoryHeader.Values.Add(result);
+                        reason.Text = result.VCD_Value;
                     }
                 }
             }
 
-            var txtvieca = (TextView)convertView.FindViewById(Resource.Id.txtCheck);
+            var txtCheck = (TextView)convertView.FindViewById(Resource.Id.txtCheck);
             // Required checks are marked with a trailing asterisk.
-            txtvieca.Text = VechicleCheckin.IsRequired ? VechicleCheckin.CheckText + "*" : VechicleCheckin.CheckText;
+            txtCheck.Text = checkItem.IsRequired ? checkItem.CheckText + "*" : checkItem.CheckText;
             return convertView;
         }
 
@@ -408,8 +408,8 @@ namespace VanLogik_POD
             // Headers share one layout and attach no handlers, so a recycled header view is reused
             // as is.
             convertView = convertView ?? _context.LayoutInflater.Inflate(Resource.Layout.LST_VehicleCheckHeader, null);
-            var txtviGroupName = (TextView)convertView.FindViewById(Resource.Id.txtGroupName);
-            txtviGroupName.Text = headerTitle;
+            var txtGroupName = (TextView)convertView.FindViewById(Resource.Id.txtGroupName);
+            txtGroupName.Text = headerTitle;
             return convertView;
         }
         public override bool IsChildSelectable(int groupPosition, int childPosition)

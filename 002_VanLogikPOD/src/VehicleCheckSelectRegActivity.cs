@@ -80,7 +80,7 @@ namespace VanLogik_POD
             }
         }
 
-        VehicleCheckInType SelectedCheckyInType = VehicleCheckInType.Start;
+        VehicleCheckInType SelectedCheckInType = VehicleCheckInType.Start;
 
         private const string START = "General";
         private const string END = "Despatch";
@@ -90,7 +90,7 @@ namespace VanLogik_POD
         #endregion
 
         #region Methods
-        #region Android Methodse
+        #region Android Methods
         protected override void OnCreate(Android.OS.Bundle savedInstanceState)
         { 
             base.OnCreate(savedInstanceState);
@@ -132,7 +132,7 @@ namespace VanLogik_POD
         /// </summary>
         void LoadCheckList()
         {
-            CheckList = DataAquisition.VanLogik.GetVanLogikVehicleCheckList((int)SelectedCheckyInType, SelectedVan.VSMN);
+            CheckList = DataAquisition.VanLogik.GetVanLogikVehicleCheckList((int)SelectedCheckInType, SelectedVan.VSMN);
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace VanLogik_POD
 
 
         /// <summary>
-        /// launches registratiopn selection activity
+        /// launches registration selection activity
         /// </summary>
         void LoadRegistrationSelection()
         {
@@ -164,16 +164,16 @@ namespace VanLogik_POD
             LoadLogo();
             UpdateDateDisplay();
 
-            var list = FindViewById<Spinner>(Resource.Id.Spinner02);
+            var spinnerVans = FindViewById<Spinner>(Resource.Id.Spinner02);
             var spinnerDrivers = FindViewById<Spinner>(Resource.Id.Driverremark);
             var spinnerCheckInType = FindViewById<Spinner>(Resource.Id.checkins);
 
-            list.ItemSelected += delegate
+            spinnerVans.ItemSelected += delegate
             {
                 // Vans and VansStrings are parallel lists: VansStrings is built from Vans in the
                 // same order, so a display string's index is also the van's index. Duplicate
                 // registrations resolve to the first match.
-                SelectedVan = Vans[VansStrings.IndexOf((string)list.SelectedItem)];
+                SelectedVan = Vans[VansStrings.IndexOf((string)spinnerVans.SelectedItem)];
             };
 
             spinnerDrivers.ItemSelected += delegate
@@ -189,7 +189,7 @@ namespace VanLogik_POD
                 // order Start, End and the enum values are assumed to start at 1. For example,
                 // picking "Despatch" at index 1 gives (VehicleCheckInType)2. Reordering
                 // CheckInTypes or the enum changes which check type is loaded.
-                SelectedCheckyInType = (VehicleCheckInType)(CheckInTypes.IndexOf((string)spinnerCheckInType.SelectedItem) + 1);
+                SelectedCheckInType = (VehicleCheckInType)(CheckInTypes.IndexOf((string)spinnerCheckInType.SelectedItem) + 1);
             };
 
             // The display lists are built only once. Returning to this screen later reuses them,
@@ -250,7 +250,7 @@ namespace VanLogik_POD
             };
 
             DismissKeyboard(inspectedBy);
-            AssignSpinnerAdapter(list, VansStrings);
+            AssignSpinnerAdapter(spinnerVans, VansStrings);
             AssignSpinnerAdapter(spinnerDrivers, DriversStrings);
             AssignSpinnerAdapter(spinnerCheckInType, CheckInTypes);
 
@@ -370,7 +370,7 @@ namespace VanLogik_POD
                         VC_CheckTime = DateTime.Now,
                         VC_DriverMN = StaticVariables.UserID,
                         VC_VSMN = SelectedVan.VSMN,
-                        VC_IsStartCheck = SelectedCheckyInType == VehicleCheckInType.Start,
+                        VC_IsStartCheck = SelectedCheckInType == VehicleCheckInType.Start,
                         InspectedBy = InspectedBy
                     };
 
@@ -548,7 +548,7 @@ namespace VanLogik_POD
             // index into this list. Each page shows one category.
             List<string> strDistinctList = CheckList.Select(c => { return c.Category; }).Distinct().ToList();
 
-            List<VechicleCheckin> dic = null;
+            List<VechicleCheckin> groups = null;
             List<string> subCategories;
 
             // Every category page built so far is cached in lastOpenedViews, keyed by its name.
@@ -557,8 +557,8 @@ namespace VanLogik_POD
             // clears this cache.
             if (lastOpenedViews != null && lastOpenedViews.ContainsKey(strDistinctList[CurrentCheckList]))
             {
-                dic = lastOpenedViews[strDistinctList[CurrentCheckList]];
-                subCategories = dic.Select(s => s.Header).ToList();
+                groups = lastOpenedViews[strDistinctList[CurrentCheckList]];
+                subCategories = groups.Select(s => s.Header).ToList();
             }
             else
             {
@@ -566,21 +566,21 @@ namespace VanLogik_POD
                  // subcategory are ordered by VCPriority.
                  subCategories = (from ls in CheckList where ls.Category.Equals(strDistinctList[CurrentCheckList], StringComparison.InvariantCultureIgnoreCase) select ls.SubCategory).Distinct().ToList();
 
-                 dic = new List<VechicleCheckin>();
+                 groups = new List<VechicleCheckin>();
                 
                 subCategories.ForEach(ls =>
                 {
-                    dic.Add(new VechicleCheckin() { Header = ls, Childs =
+                    groups.Add(new VechicleCheckin() { Header = ls, Childs =
                         (from x in CheckList where x.Category.Equals(strDistinctList[CurrentCheckList], StringComparison.InvariantCultureIgnoreCase) && x.SubCategory.Equals(ls, StringComparison.InvariantCultureIgnoreCase) select x).OrderBy(s => s.VCPriority).ToList() });
                 });
 
                 if(lastOpenedViews == null)
                     lastOpenedViews = new Dictionary<string, List<VechicleCheckin>>();
 
-                lastOpenedViews.Add(strDistinctList[CurrentCheckList],dic);
+                lastOpenedViews.Add(strDistinctList[CurrentCheckList],groups);
             }
             
-            VehicleCheckExpandableAdapter adapter = new VehicleCheckExpandableAdapter(this, subCategories, dic);
+            VehicleCheckExpandableAdapter adapter = new VehicleCheckExpandableAdapter(this, subCategories, groups);
 
             expandableListView.SetAdapter(adapter);
 

@@ -70,7 +70,7 @@ namespace VanLogik_POD.Classes
                     try
                     {
                         objMessage.ETA = strETA;
-                        objMessage.ReceipentEmailAddress = pContactEmailAddress; ;
+                        objMessage.ReceipentEmailAddress = pContactEmailAddress;
                         objMessage.ReceipentName = pContactName;
 
                         VanLogik.SendOutForDeliveryEmail(objMessage);
