@@ -9,4 +9,4 @@ if ! build=$(dotnet build tests -v q -nologo 2>&1); then echo "$build" >&2; exit
 mono stubs/BackOffice/bin/Debug/net48/BackOffice.exe --port "$port" > backoffice.log 2>&1 &
 trap 'kill $!' EXIT
 sleep 1
-mono 002_VanLogikPOD/bin/Debug/net48/Mono.Android.exe --data "$data" --maps "http://127.0.0.1:$port"
+mono VanLogik_POD/bin/Debug/net48/Mono.Android.exe --data "$data" --maps "http://127.0.0.1:$port"
