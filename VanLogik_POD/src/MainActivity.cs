@@ -281,8 +281,8 @@ namespace VanLogik_POD
                 }
             };
 
-            Button InternalButton = FindViewById<Button>(Resource.Id.button_driverlogin_configure);
-            InternalButton.Click += (c, e) =>
+            Button ConfigureButton = FindViewById<Button>(Resource.Id.button_driverlogin_configure);
+            ConfigureButton.Click += (c, e) =>
             {
                 AlertDialog.Builder build = new AlertDialog.Builder(this);
                 build.SetMessage("Change Host IP: Please enter password:");

@@ -431,7 +431,7 @@ namespace VanLogik_POD
             };
         }
 
-        #region Process Currented Data
+        #region Process Collected Data
         /// <summary>
         /// Each line is copied onto CheckProgress by reflection, using item.fieldName as the
         /// property name. Outcome lines also need a matching property named fieldName + "Text". A
